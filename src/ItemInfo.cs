@@ -296,7 +296,7 @@ namespace VirtualMatrixControl
             this.m_cbMonSource.BackgroundImageSet = new System.Drawing.Image[] {
         ((System.Drawing.Image)(resources.GetObject("m_cbMonSource.BackgroundImageSet"))),
         ((System.Drawing.Image)(resources.GetObject("m_cbMonSource.BackgroundImageSet1")))};
-            this.m_cbMonSource.Direction = CommonCustomControlLib.CustomComboBox.DIRECTIONS.DOWN;
+            this.m_cbMonSource.Direction = CommonCustomControlLib.DropDownAreaDirection.DownArea;
             this.m_cbMonSource.DropDownAreaImageSet = new System.Drawing.Image[] {
         null,
         ((System.Drawing.Image)(resources.GetObject("m_cbMonSource.DropDownAreaImageSet")))};
@@ -320,7 +320,7 @@ namespace VirtualMatrixControl
             this.m_cbMonSource.SearchEnabled = true;
             this.m_cbMonSource.SelectedIndex = 0;
             this.m_cbMonSource.Size = new System.Drawing.Size(71, 24);
-            this.m_cbMonSource.Style = CommonCustomControlLib.CustomComboBox.COMBO_STYLE.NONE;
+            this.m_cbMonSource.Style = CommonCustomControlLib.ComboBoxType.ComboBoxStyle;
             this.m_cbMonSource.TabIndex = 12;
             this.m_cbMonSource.TabStop = false;
             this.m_cbMonSource.ThumbBottomImage = ((System.Drawing.Image)(resources.GetObject("m_cbMonSource.ThumbBottomImage")));

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using CommonLib;
 using System.Collections.Generic;
-using CommonLib.Const;
-using CommonLib.Basic;
-using CommonLib.PopUp;
 using CommonLib.Channels;
 using CommonLib.Control;
 

@@ -1,5 +1,6 @@
 using System;
 using CommonLib;
+using SVM = CommonLib.SVM;
 using CommonLib.Channels;
 
 

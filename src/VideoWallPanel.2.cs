@@ -7,7 +7,6 @@ using CommonMessageForms;
 using CommonLib.Channels;
 using CommonLib;
 using CommonLib.SVM;
-using FarPoint.Win.Data;
 using System.Threading;
 using CommonMenuControlLib;
 using System.Drawing;

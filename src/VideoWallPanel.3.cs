@@ -10,7 +10,6 @@ using CommonLib;
 using CommonLib.Channels;
 using CommonLib.Control;
 
-using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using CommonMessageForms;
 

@@ -5,13 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.CellType;
 using CommonLib.Channels;
 using CommonLib;
 using CommonMessageForms;
 using DllSetupViewMan;
-using CommonLib.WallLayout;
-using FarPoint.Win.Spread.TouchAdapter;
 using CommonLib.SVM;
 using CommonLib.Control;
 

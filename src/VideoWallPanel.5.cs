@@ -8,7 +8,6 @@ using CommonLib.Channels;
 using CommonLib.SVM;
 
 using CommonCustomControlLib;
-using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using CommonLib;
-using CommonLib.Funcs;
+using SVM = CommonLib.SVM;
 using CommonLib.Channels;
 using CommonCustomControlLib;
 using CommonLib.SVM;
-using CommonLib.SVM.RemoteMessage;
 
 namespace VirtualMatrixControl
 {

@@ -3,16 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
-using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
 using CommonLib;
 using CommonLib.Channels;
-using CommonLib.Event;
-using CommonLib.MessageBox;
-using CommonLib.RequestResponse;
-using CommonLib.Win32.Messaging;
-using CommonLib.Win32.Api;
 using DllSetupViewMan;
 
 using CommonCustomControlLib;
@@ -299,13 +293,13 @@ namespace VirtualMatrixControl
 
         }
         /// <summary>
-        /// Raises the h event when it has a subscriber. The null check avoids an exception when
+        /// Raises the evhOSDSetInfo event when it has a subscriber. The null check avoids an exception when
         /// nothing is attached.
         /// </summary>
         private void m_btnOSD_Click(object sender, EventArgs e)
         {
-            if (h != null)
-                h(this, new EventArgs());
+            if (evhOSDSetInfo != null)
+                evhOSDSetInfo(this, new EventArgs());
         }
         /// <summary>
         /// Returns the panel to an empty state before a new wall list is loaded. It clears the wall

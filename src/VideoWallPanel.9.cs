@@ -9,25 +9,17 @@ using CommonCustomControlLib;
 using CommonLib;
 using CommonLib.Channels;
 using CommonMessageForms;
-using CommonLib.Channels.SiteTable;
 
 namespace VirtualMatrixControl
 {
     public partial class VideoWallPanel : UserControl
     {
         #region Delegate
-        private delegate void Del_SelectMonitorLayout(int nStartRow, int nStartCol);
-        private delegate void DeleResetIndex();
-        private delegate void DelegateChangeComboBoxIndex(int nIndex);
-        private delegate void DelegateUpdateComboBoxItems(Guid uid);
         public delegate void DeleMessageBoxPopUp();
         public delegate void DeleSetTabText(string strText);		
-        private delegate void delegateChagneUI(EventObj EvtObj);
         private delegate void delegateChangeImage(int nIndex);
-        private delegate void delegateChangeSelectedIndex(int nMenuIndex, int nItemIndex);
         private delegate void delegateMakeLayoutTable(CommonLib.Channels.Layout MonitorLayout);
         private delegate void delegateResetInformation();
-        private delegate void delegateResetTitle(int nType, SUB_EVENT_TYPE subEvtType);
         #endregion
 
         /// <summary>
@@ -68,7 +60,7 @@ namespace VirtualMatrixControl
 			// 
 			// m_cbWallMeunList
 			// 
-			this.m_cbWallMeunList.Direction = CommonCustomControlLib.CustomComboBox.ArrowDirection.DOWN;
+			this.m_cbWallMeunList.Direction = CommonCustomControlLib.DropDownAreaDirection.DownArea;
 			this.m_cbWallMeunList.DropDownListColor = new System.Drawing.Color[] {
         System.Drawing.Color.FromArgb(((int)(((byte)(94)))), ((int)(((byte)(94)))), ((int)(((byte)(94))))),
         System.Drawing.Color.FromArgb(((int)(((byte)(44)))), ((int)(((byte)(44)))), ((int)(((byte)(44))))),
@@ -88,7 +80,7 @@ namespace VirtualMatrixControl
 			this.m_cbWallMeunList.SearchEnabled = true;
 			this.m_cbWallMeunList.SelectedIndex = 0;
 			this.m_cbWallMeunList.Size = new System.Drawing.Size(141, 24);
-			this.m_cbWallMeunList.Style = CommonCustomControlLib.CommonEnum.ComboBoxStyle.GENERAL;
+			this.m_cbWallMeunList.Style = CommonCustomControlLib.ComboBoxType.ComboBoxStyle;
 			this.m_cbWallMeunList.TabIndex = 3;
 			this.m_cbWallMeunList.TabStop = false;
 			this.m_cbWallMeunList.ThumbBottomImage = ((System.Drawing.Image)(resources.GetObject("m_cbWallMeunList.ThumbBottomImage")));
@@ -102,7 +94,7 @@ namespace VirtualMatrixControl
 			this.m_cbWallDeviceList.BackgroundImageSet = new System.Drawing.Image[] {
         ((System.Drawing.Image)(resources.GetObject("m_cbWallDeviceList.BackgroundImageSet"))),
         ((System.Drawing.Image)(resources.GetObject("m_cbWallDeviceList.BackgroundImageSet1")))};
-			this.m_cbWallDeviceList.Direction = CommonCustomControlLib.CustomComboBox.ArrowDirection.DOWN;
+			this.m_cbWallDeviceList.Direction = CommonCustomControlLib.DropDownAreaDirection.DownArea;
 			this.m_cbWallDeviceList.DropDownAreaImageSet = new System.Drawing.Image[] {
         null,
         ((System.Drawing.Image)(resources.GetObject("m_cbWallDeviceList.DropDownAreaImageSet")))};
@@ -125,7 +117,7 @@ namespace VirtualMatrixControl
 			this.m_cbWallDeviceList.SearchEnabled = true;
 			this.m_cbWallDeviceList.SelectedIndex = 0;
 			this.m_cbWallDeviceList.Size = new System.Drawing.Size(284, 24);
-			this.m_cbWallDeviceList.Style = CommonCustomControlLib.CommonEnum.ComboBoxStyle.GENERAL;
+			this.m_cbWallDeviceList.Style = CommonCustomControlLib.ComboBoxType.ComboBoxStyle;
 			this.m_cbWallDeviceList.TabIndex = 2;
 			this.m_cbWallDeviceList.TabStop = false;
 			this.m_cbWallDeviceList.ThumbBottomImage = ((System.Drawing.Image)(resources.GetObject("m_cbWallDeviceList.ThumbBottomImage")));
@@ -146,7 +138,7 @@ namespace VirtualMatrixControl
 			// 
 			// m_cbWallItemList
 			// 
-			this.m_cbWallItemList.Direction = CommonCustomControlLib.CustomComboBox.ArrowDirection.DOWN;
+			this.m_cbWallItemList.Direction = CommonCustomControlLib.DropDownAreaDirection.DownArea;
 			this.m_cbWallItemList.DropDownListColor = new System.Drawing.Color[] {
         System.Drawing.Color.FromArgb(((int)(((byte)(94)))), ((int)(((byte)(94)))), ((int)(((byte)(94))))),
         System.Drawing.Color.FromArgb(((int)(((byte)(44)))), ((int)(((byte)(44)))), ((int)(((byte)(44))))),
@@ -165,7 +157,7 @@ namespace VirtualMatrixControl
 			this.m_cbWallItemList.SearchEnabled = true;
 			this.m_cbWallItemList.SelectedIndex = 0;
 			this.m_cbWallItemList.Size = new System.Drawing.Size(245, 24);
-			this.m_cbWallItemList.Style = CommonCustomControlLib.CommonEnum.ComboBoxStyle.GENERAL;
+			this.m_cbWallItemList.Style = CommonCustomControlLib.ComboBoxType.ComboBoxStyle;
 			this.m_cbWallItemList.TabIndex = 4;
 			this.m_cbWallItemList.TabStop = false;
 			// 

@@ -11,7 +11,6 @@ using CommonLib.SVM;
 using CommonMessageForms;
 using CommonCustomControlLib;
 using FarPoint.Win.Spread;
-using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
 using FarPointWin = FarPoint.Win;
@@ -177,6 +176,8 @@ namespace VirtualMatrixControl
             m_MonitorLayoutTab.m_btnWallTileDelete.MouseClick += new MouseEventHandler(m_btnWallTileDelete_MouseClick);
             RatioSelectForm.AddItemClickEventHandler(new EventHandler(SelectScreenRatio));
             m_MonitorLayoutTab.m_btnEventAllClear.MouseClick += new MouseEventHandler(m_btnEventAllClear_MouseClick);
+            m_MonitorLayoutTab.m_btnSave.MouseClick += new MouseEventHandler(m_btnSave_MouseClick);
+            m_MonitorLayoutTab.m_btnSaveAs.MouseClick += new MouseEventHandler(m_btnSaveAs_MouseClick);
             m_WallLayoutMenuTab.m_btnExcuteWallMode.MouseClick += new MouseEventHandler(m_btnExcuteWallMode_MouseClick);
             m_WallLayoutMenuTab.m_btnImport.MouseClick += new MouseEventHandler(m_btnImport_MouseClick);
             m_WallLayoutMenuTab.m_btnWallSpotReset.MouseClick += new MouseEventHandler(m_btnWallSpot_MouseClick);

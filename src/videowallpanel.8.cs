@@ -12,7 +12,6 @@ using CommonLib.Channels;
 using CommonLib.Control;
 using CommonMessageForms;
 using CommonLib.SVM;
-using CommonLib.Request;
 using CommonMenuControlLib;
 
 
