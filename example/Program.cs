@@ -30,7 +30,7 @@ namespace Example
         public HostForm()
         {
             Text = "Virtual matrix";
-            ClientSize = new System.Drawing.Size(440, 640);
+            ClientSize = new System.Drawing.Size(400, 640);
             m_Manager.Dock = DockStyle.Fill;
             // Added once the form has its handle, so the split panels have their sizes when the
             // control lays out its grids.

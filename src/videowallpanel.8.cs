@@ -427,7 +427,8 @@ namespace VirtualMatrixControl
                 {
                     List<BaseConfig> lstWallLayout = m_SVMDataCenter.GetConfigList(CONFIGURATION_TYPE.WALLLAYOUT);
                     var layoutList = lstWallLayout.Where(x => x.ParentUuid == m_Wall.Uuid);
-                    List<BaseConfig> templstWallLayout = layoutList.ToList();
+                    // In name order, as AddWallLayouts fills the item list.
+                    List<BaseConfig> templstWallLayout = layoutList.OrderBy(x => x.Name).ToList();
                     for (int i = 0; i < templstWallLayout.Count; i++)
                     {
                         if (templstWallLayout[i].Uuid == m_Wall.m_LastWallModeUuid)

@@ -1,7 +1,11 @@
+using System;
 using System.Linq;
 using CommonLib;
+using CommonLib.Channels;
+using CommonLib.SVM;
 using CommonCustomControlLib;
 using Example;
+using FarPoint.Win.Spread;
 using Xunit;
 
 namespace VirtualMatrixControl.Tests
@@ -9,23 +13,84 @@ namespace VirtualMatrixControl.Tests
     public class LoadTests
     {
         [Fact]
-        public void LoadShowsFirstWallAndAsksItsModeAndLayout()
+        public void LoadShowsFirstWallAndRestoresTheLayoutItRuns()
         {
-            using (HostForm host = Harness.Start())
+            using (HostForm host = WallHelp.Start(x =>
             {
-                CustomComboBoxEx walls = Harness.Part<CustomComboBoxEx>(host, "m_cbWallDeviceList");
-                Assert.Equal(1, walls.Count);
-                Assert.Equal("Wall 1", walls.SelectedText);
-
-                WallPanel wall = Harness.Part<WallPanel>(host, "wallpanel");
-                Assert.Equal(2, wall.m_fpSpreadWall_Sheet1.RowCount);
-                Assert.Equal(3, wall.m_fpSpreadWall_Sheet1.ColumnCount);
-                Assert.Equal(2, wall.m_fpSpreadWall_Sheet1.GetSpanCell(1, 0).RowCount);
+                WallInfo mode = x.m_Gateway.GetWallMode(x.m_Wall.Uuid);
+                mode.m_nWallMode = WALLMODE.ADVANCED_WALL_LAYOUT;
+                mode.m_WallItemUuid = x.m_Morning.Uuid;
+                x.m_Wall.m_LastWallModeType = WALLMODE.ADVANCED_WALL_LAYOUT;
+                x.m_Wall.m_LastWallModeUuid = x.m_Morning.Uuid;
+            }))
+            {
+                Assert.Equal(new[] { "Wall 1" }, WallHelp.Items(host, "m_cbWallDeviceList"));
+                Assert.Equal("Wall 1", WallHelp.Combo(host, "m_cbWallDeviceList").SelectedText);
+                SheetView wall = WallHelp.WallSheet(host);
+                Assert.Equal(2, wall.RowCount);
+                Assert.Equal(3, wall.ColumnCount);
+                Assert.Equal(2, wall.GetSpanCell(1, 0).RowCount);
 
                 Assert.Single(Harness.Sent(host, REQ_TYPE.VMG_GET_SVM_OBJECT));
                 Assert.NotEmpty(Harness.Sent(host, REQ_TYPE.VMG_LAST_WALLMODE_INFO_GET));
                 Assert.NotEmpty(Harness.Sent(host, REQ_TYPE.VMG_IMPORT_CURRENT));
-                Assert.Equal(WALLMODE.WALL_STOP, host.m_Manager.Controls.OfType<VideoWallPanel>().First().GetCurrentWallMode());
+                // The replies: the wall's mode is kept and the layout it runs is selected and drawn.
+                Assert.Equal(WALLMODE.ADVANCED_WALL_LAYOUT, Harness.Panel(host).GetCurrentWallMode());
+                Assert.Equal("Morning", WallHelp.Combo(host, "m_cbWallItemList").SelectedText);
+                Assert.Equal("Quad", wall.Cells[0, 0].Value);
+                Assert.Equal("Stop", Harness.Part<MenuTab>(host, "m_WallLayoutMenuTab").m_btnExcuteWallMode.ToolTipText);
+                Assert.Null(Harness.Part<CommonMessageForms.OneBtnForm>(host, "MessageBoxForm"));
+            }
+        }
+
+        [Fact]
+        public void ChoosingAnotherWallRebuildsGridAndItemsAndAsksItsState()
+        {
+            VideoWall second = null;
+            using (HostForm host = WallHelp.Start(x =>
+            {
+                second = WallHelp.NewWall(x, "Wall 2", 1, 2, x.m_UserGroup);
+                x.m_Gateway.Add(second);
+                x.m_Gateway.Add(new WallLayout { Uuid = Guid.NewGuid(), Name = "Night", m_WallUuid = second.Uuid, m_UserGroupUuid = x.m_UserGroup });
+            }))
+            {
+                CustomComboBoxEx walls = WallHelp.Combo(host, "m_cbWallDeviceList");
+                int nSent = host.m_Gateway.m_lstRequest.Count;
+                walls.SelectedIndex = 1;
+                Harness.Pump(host);
+
+                SheetView wall = WallHelp.WallSheet(host);
+                Assert.Equal(1, wall.RowCount);
+                Assert.Equal(2, wall.ColumnCount);
+                Assert.Null(wall.GetSpanCell(0, 0));
+                Assert.Equal(2u, ((MonitorTile)wall.Cells[0, 1].Tag).nWallMonitorIndex);
+                Assert.Equal(new[] { "Night" }, WallHelp.Items(host, "m_cbWallItemList"));
+
+                RequestObj[] arrSent = host.m_Gateway.m_lstRequest.Skip(nSent).ToArray();
+                Assert.Equal(new[] { REQ_TYPE.VMG_LAST_WALLMODE_INFO_GET, REQ_TYPE.VMG_IMPORT_CURRENT }, arrSent.Select(x => x.m_nCommand).ToArray());
+                Assert.Equal(second.Uuid, ((WallInfo)arrSent[0].m_lstData[0]).m_WallUuid);
+                Assert.Equal(second.Uuid, ((WallInfoEx)arrSent[1].m_lstData[0]).m_WallUuid);
+            }
+        }
+
+        /// <summary>
+        /// Merges come from the "Z,row,col,rowSpan,colSpan,x" entries; other tags are skipped, and
+        /// an entry without six fields ends the parse before the monitors are labelled.
+        /// </summary>
+        [Theory]
+        [InlineData("2x3@0@Z,1,2,2,2,0", "0,1,2,2", true)]
+        [InlineData("2x3@0@Z,1,1,2,1,0#Q,1,2,2,1,0#Z,1,3,2,1,0", "0,0,2,1;0,2,2,1", true)]
+        [InlineData("2x3@0@Z,1,1,2,1,0#Z,1,2", "0,0,2,1", false)]
+        public void WallPatternMergesZEntriesAndAMalformedEntryEndsIt(string strPattern, string strSpans, bool bLabels)
+        {
+            using (HostForm host = WallHelp.Start(x => x.m_Wall.m_strWallPattern = strPattern))
+            {
+                SheetView wall = WallHelp.WallSheet(host);
+                var cells = Enumerable.Range(0, 6).Select(n => new { r = n / 3, c = n % 3 });
+                string strFound = string.Join(";", cells.Select(x => wall.GetSpanCell(x.r, x.c)).Where(x => x != null)
+                    .Select(x => string.Format("{0},{1},{2},{3}", x.Row, x.Column, x.RowCount, x.ColumnCount)).Distinct());
+                Assert.Equal(strSpans, strFound);
+                Assert.All(cells, x => Assert.Equal(bLabels, wall.Cells[x.r, x.c].Tag is MonitorTile));
             }
         }
     }
