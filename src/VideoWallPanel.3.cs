@@ -51,6 +51,7 @@ namespace VirtualMatrixControl
                             if(tile.nCellIndex - 1 < MonitorLayout.m_lstCamGUID.Length)
                             {
                                 nLastIndex = tile.nCellIndex - 1;
+                                MonitorLayout.m_lstCamGUID[nLastIndex] = tile.nCamUID;
                             }
                         }   
                     }
@@ -65,6 +66,7 @@ namespace VirtualMatrixControl
                 
                 MLTile tile = new MLTile();
                 tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[g_nMergedRow - 1, g_nMergedCol - 1].Tag;
+                if (tile != null) MonitorLayout.m_lstCamGUID[0] = tile.nCamUID;
 
                 for (int _i=0;_i<MonitorPanel.nMLRow; _i++)
                 {
@@ -78,6 +80,7 @@ namespace VirtualMatrixControl
                                 (_j < (g_nMergedCol - 1) || _j > (g_nMergedCol - 1 + g_nMergedColSpan - 1)))
                         {
                             nLastIndex++;
+                            if (tile != null) MonitorLayout.m_lstCamGUID[nLastIndex - 1] = tile.nCamUID;
                         }
                     }
                 }
@@ -91,7 +94,9 @@ namespace VirtualMatrixControl
 
                 MLTile tile = new MLTile();
                 tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[0, 0].Tag;
+                if (tile != null) MonitorLayout.m_lstCamGUID[0] = tile.nCamUID;
                 tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[0, 2].Tag;
+                if (tile != null) MonitorLayout.m_lstCamGUID[1] = tile.nCamUID;
 
                 // PH22 reads the two top tiles at (0,0) and (0,2) and then walks from row 2 down,
                 // so rows 0 and 1 are covered by those two tiles.
@@ -100,6 +105,7 @@ namespace VirtualMatrixControl
                     for (int _j = 0; _j < MonitorPanel.nMLCol; _j++)
                     {
                         tile = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[_i, _j].Tag;
+                        if (tile != null) MonitorLayout.m_lstCamGUID[2 + (_i - 2) * MonitorPanel.nMLCol + _j] = tile.nCamUID;
                     }
                 }
             }
