@@ -150,18 +150,26 @@ namespace CommonLib.Channels
         }
     }
 
-    // The wall of a wall layout, sequence or spot is its ParentUuid, also read as m_WallUuid.
-    public class WallLayout : BaseConfig
+    // A configuration that belongs to a user group.
+    public class GroupConfig : BaseConfig
     {
         public Guid m_UserGroupUuid;
-        // The item each wall monitor shows (by its 1-based wall monitor index).
-        public List<CommonLib.SVM.MonitorLayoutInfo> m_lstMonitorLayout = new List<CommonLib.SVM.MonitorLayoutInfo>();
+    }
 
+    // The wall of a wall layout, sequence or spot is its ParentUuid, also read as m_WallUuid.
+    public class WallConfig : GroupConfig
+    {
         public Guid m_WallUuid
         {
             get { return ParentUuid; }
             set { ParentUuid = value; }
         }
+    }
+
+    public class WallLayout : WallConfig
+    {
+        // The item each wall monitor shows (by its 1-based wall monitor index).
+        public List<CommonLib.SVM.MonitorLayoutInfo> m_lstMonitorLayout = new List<CommonLib.SVM.MonitorLayoutInfo>();
 
         public override CONFIGURATION_TYPE ConfigType
         {
@@ -169,62 +177,40 @@ namespace CommonLib.Channels
         }
     }
 
-    public class WallSequence : BaseConfig
+    public class WallSequence : WallConfig
     {
-        public Guid m_UserGroupUuid;
-
-        public Guid m_WallUuid
-        {
-            get { return ParentUuid; }
-            set { ParentUuid = value; }
-        }
-
         public override CONFIGURATION_TYPE ConfigType
         {
             get { return CONFIGURATION_TYPE.WALLSEQUENCE; }
         }
     }
 
-    public class WallSpot : BaseConfig
+    public class WallSpot : WallConfig
     {
-        public Guid m_UserGroupUuid;
-
-        public Guid m_WallUuid
-        {
-            get { return ParentUuid; }
-            set { ParentUuid = value; }
-        }
-
         public override CONFIGURATION_TYPE ConfigType
         {
             get { return CONFIGURATION_TYPE.WALLSPOT; }
         }
     }
 
-    public class MonitorSpot : BaseConfig
+    public class MonitorSpot : GroupConfig
     {
-        public Guid m_UserGroupUuid;
-
         public override CONFIGURATION_TYPE ConfigType
         {
             get { return CONFIGURATION_TYPE.MONITORSPOT; }
         }
     }
 
-    public class TileSpot : BaseConfig
+    public class TileSpot : GroupConfig
     {
-        public Guid m_UserGroupUuid;
-
         public override CONFIGURATION_TYPE ConfigType
         {
             get { return CONFIGURATION_TYPE.TILESPOT; }
         }
     }
 
-    public class MonitorSequence : BaseConfig
+    public class MonitorSequence : GroupConfig
     {
-        public Guid m_UserGroupUuid;
-
         public override CONFIGURATION_TYPE ConfigType
         {
             get { return CONFIGURATION_TYPE.MONITORSEQUENCE; }
