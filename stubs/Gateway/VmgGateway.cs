@@ -87,8 +87,6 @@ namespace VirtualMatrixGateway
                 case REQ_TYPE.VIRTUAL_MATRIX_INFO_REQ:
                     if (request.m_nSubCommand == SUB_REQ_TYPE.VMI_VMG_LAYOUT_INFO)
                         Reply(request.m_nCommand, request.m_nSubCommand, Objects().OfType<Layout>());
-                    else if (request.m_nSubCommand == SUB_REQ_TYPE.VMI_DATA_DEFAULT)
-                        Reply(request.m_nCommand, request.m_nSubCommand, Objects());
                     break;
                 case REQ_TYPE.VMG_GET_SVM_ALL_OBJECT:
                     Reply(request.m_nCommand, SUB_REQ_TYPE.VMG_GET_LOADALLOBJECT, Objects());
