@@ -12,6 +12,7 @@ using CommonMessageForms;
 using Example;
 using FarPoint.Win.Spread;
 using Xunit;
+using static VirtualMatrixControl.Tests.Harness;
 
 namespace VirtualMatrixControl.Tests
 {
@@ -285,24 +286,13 @@ namespace VirtualMatrixControl.Tests
             host.m_Morning.m_lstMonitorLayout.Add(new MonitorLayoutInfo { m_nMonitorIndex = 5, m_nMonitorItemUUID = six.Uuid, m_nMonitorItemType = MONITOR_ITEM_TYPE.MONITOR_LAYOUT });
             host.Show();
             Harness.Pump(host);
-            Harness.Part<CustomComboBoxEx>(host, "m_cbWallItemList").SelectedText = "Morning";
-            Harness.Pump(host);
+            Harness.PickMorning(host);
             return host;
         }
 
         private static FpSpread WallGrid(HostForm host)
         {
             return Harness.Part<WallPanel>(host, "wallpanel").m_fpSpreadWall;
-        }
-
-        private static FpSpread TileGrid(HostForm host)
-        {
-            return Harness.Part<WallPanel>(host, "MonitorPanel").m_fpSpreadWall;
-        }
-
-        private static MLTile Tile(HostForm host, int nRow, int nCol)
-        {
-            return TileGrid(host).ActiveSheet.Cells[nRow, nCol].Tag as MLTile;
         }
 
         private static ItemInfo Info(HostForm host)
@@ -313,11 +303,6 @@ namespace VirtualMatrixControl.Tests
         private static string InfoText(HostForm host, string strLabel)
         {
             return Harness.Get<Control>(Info(host), strLabel).Text;
-        }
-
-        private static string CameraText(int nCamera)
-        {
-            return "Recorder 1" + Environment.NewLine + "Camera " + nCamera;
         }
 
         private static void AssertSize(HostForm host, int nRows, int nCols)
@@ -341,23 +326,6 @@ namespace VirtualMatrixControl.Tests
             }).ToList();
         }
 
-        /// <summary>
-        /// What a camera list drags: one MediaReq per camera (a playback one with media 7).
-        /// </summary>
-        private static RequestObj Cameras(STREAM_TYPE nStream, params Guid[] arrCamera)
-        {
-            RequestObj req = new RequestObj();
-            foreach (Guid camera in arrCamera)
-                req.m_lstData.Add(new MediaReq { Uuid = camera, m_nStreamType = nStream, m_nMediaID = nStream == STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK ? 7u : 0u });
-            return req;
-        }
-
-        private static Point CellPoint(FpSpread grid, int nRow, int nCol)
-        {
-            return new Point((2 * nCol + 1) * grid.ClientSize.Width / (2 * grid.ActiveSheet.ColumnCount),
-                (2 * nRow + 1) * grid.ClientSize.Height / (2 * grid.ActiveSheet.RowCount));
-        }
-
         private static MouseEventArgs MouseAt(FpSpread grid, int nRow, int nCol)
         {
             Point pt = CellPoint(grid, nRow, nCol);
@@ -371,28 +339,12 @@ namespace VirtualMatrixControl.Tests
             Harness.Pump(host);
         }
 
-        /// <summary>
-        /// A drag over the tile grid with the pointer on a cell: the handlers read Cursor.Position.
-        /// </summary>
-        private static DragEventArgs DragAt(HostForm host, int nRow, int nCol, object data)
-        {
-            FpSpread grid = TileGrid(host);
-            Cursor.Position = grid.PointToScreen(CellPoint(grid, nRow, nCol));
-            return new DragEventArgs(new DataObject(data), 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Copy, DragDropEffects.Copy);
-        }
-
         private static DragDropEffects DragOver(HostForm host)
         {
             DragEventArgs e = DragAt(host, 0, 0, Cameras(STREAM_TYPE.CMD_STREAM_TYPE_MAIN, host.m_arrCamera[0]));
             e.Effect = DragDropEffects.None;
             Harness.Raise(TileGrid(host), "OnDragOver", e);
             return e.Effect;
-        }
-
-        private static void Drop(HostForm host, int nRow, int nCol, object data)
-        {
-            Harness.Raise(TileGrid(host), "OnDragDrop", DragAt(host, nRow, nCol, data));
-            Harness.Pump(host);
         }
     }
 }

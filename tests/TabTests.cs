@@ -24,16 +24,8 @@ namespace VirtualMatrixControl.Tests
         private static HostForm StartOnMorning()
         {
             HostForm host = Harness.Start();
-            CustomComboBoxEx items = Harness.Part<CustomComboBoxEx>(host, "m_cbWallItemList");
-            items.SelectedIndex = 1;
-            Harness.Pump(host);
-            Assert.Equal("Morning", items.SelectedText);
+            Harness.PickMorning(host);
             return host;
-        }
-
-        private static SheetView Tiles(HostForm host)
-        {
-            return Harness.Part<WallPanel>(host, "MonitorPanel").m_fpSpreadWall_Sheet1;
         }
 
         private static CustomButtonEx Button(HostForm host, string strName)
@@ -53,13 +45,8 @@ namespace VirtualMatrixControl.Tests
 
         private static string Selected(HostForm host)
         {
-            CellRange cr = Tiles(host).GetSelection(0);
+            CellRange cr = Harness.TileGrid(host).ActiveSheet.GetSelection(0);
             return cr == null ? "none" : cr.Row + "," + cr.Column;
-        }
-
-        private static string Shows(int nCamera)
-        {
-            return "Recorder 1" + Environment.NewLine + "Camera " + nCamera;
         }
 
         private static void AnswerOk()
@@ -80,14 +67,14 @@ namespace VirtualMatrixControl.Tests
             using (HostForm host = StartOnMorning())
             {
                 host.m_Manager.SetLayoutPatternBySystemKeyboard(4);
-                Assert.Equal(4, Tiles(host).RowCount);
+                Assert.Equal(4, Harness.TileGrid(host).ActiveSheet.RowCount);
 
                 AnswerOk();
                 Harness.Press(Button(host, "m_btnRefresh"), host);
 
-                Assert.Equal(2, Tiles(host).RowCount);
-                Assert.Equal(2, Tiles(host).ColumnCount);
-                Assert.Equal(Shows(4), Tiles(host).Cells[1, 1].Value);
+                Assert.Equal(2, Harness.TileGrid(host).ActiveSheet.RowCount);
+                Assert.Equal(2, Harness.TileGrid(host).ActiveSheet.ColumnCount);
+                Assert.Equal(Harness.CameraText(4), Harness.TileGrid(host).ActiveSheet.Cells[1, 1].Value);
                 Assert.Equal(LAYOUT_PATTERN._2x2, LastShown(host).m_nPattern);
             }
         }
@@ -111,9 +98,9 @@ namespace VirtualMatrixControl.Tests
                 Harness.Pump(host);
 
                 Assert.False(picker.Visible);
-                Assert.Equal(3, Tiles(host).RowCount);
-                Assert.Equal(3, Tiles(host).ColumnCount);
-                Assert.Equal(Shows(4), Tiles(host).Cells[1, 0].Value);
+                Assert.Equal(3, Harness.TileGrid(host).ActiveSheet.RowCount);
+                Assert.Equal(3, Harness.TileGrid(host).ActiveSheet.ColumnCount);
+                Assert.Equal(Harness.CameraText(4), Harness.TileGrid(host).ActiveSheet.Cells[1, 0].Value);
                 Assert.Equal(nShown + 1, Harness.Sent(host, REQ_TYPE.VMG_MONITORLAYOUT_SHOW).Count);
                 MonitorLayoutInfoEx shown = LastShown(host);
                 Assert.Equal(LAYOUT_PATTERN._3x3, shown.m_nPattern);
@@ -135,8 +122,8 @@ namespace VirtualMatrixControl.Tests
                 Assert.Equal(4u, item.m_CameraItem.m_nTileIndex);
                 Assert.Equal(1u, item.m_CameraItem.m_nMonitorIndex);
                 Assert.Equal(Guid.Empty, item.m_CameraItem.m_CameraUuid);
-                Assert.Equal("4", Tiles(host).Cells[1, 1].Value);
-                Assert.Null(Tiles(host).Cells[1, 1].Tag);
+                Assert.Equal("4", Harness.TileGrid(host).ActiveSheet.Cells[1, 1].Value);
+                Assert.Null(Harness.TileGrid(host).ActiveSheet.Cells[1, 1].Tag);
 
                 int nShown = Harness.Sent(host, REQ_TYPE.VMG_MONITORLAYOUT_SHOW).Count;
                 AnswerOk();
@@ -147,8 +134,8 @@ namespace VirtualMatrixControl.Tests
                 Assert.Equal(LAYOUT_PATTERN._2x2, shown.m_nPattern);
                 Assert.Equal(1u, shown.m_nMonitorIndex);
                 Assert.All(shown.m_arrCamUUID, x => Assert.Equal(Guid.Empty, x));
-                Assert.Equal("1", Tiles(host).Cells[0, 0].Value);
-                Assert.Equal("3", Tiles(host).Cells[1, 0].Value);
+                Assert.Equal("1", Harness.TileGrid(host).ActiveSheet.Cells[0, 0].Value);
+                Assert.Equal("3", Harness.TileGrid(host).ActiveSheet.Cells[1, 0].Value);
             }
         }
 
@@ -208,7 +195,7 @@ namespace VirtualMatrixControl.Tests
             using (HostForm host = StartOnMorning())
             {
                 host.m_Manager.SetLayoutPatternBySystemKeyboard(7);
-                Assert.Equal(8, Tiles(host).RowCount);
+                Assert.Equal(8, Harness.TileGrid(host).ActiveSheet.RowCount);
                 Assert.Equal(LAYOUT_PATTERN._8x8, LastShown(host).m_nPattern);
 
                 Layout layout = new Layout { Uuid = host.m_Quad.Uuid, m_nPattern = LAYOUT_PATTERN.PH101 };
@@ -217,10 +204,10 @@ namespace VirtualMatrixControl.Tests
                 host.m_Manager.SetLayoutBySystemKeyboard(layout);
                 Harness.Pump(host);
 
-                Assert.Equal(3, Tiles(host).RowCount);
-                Assert.Equal(2, Tiles(host).GetSpanCell(1, 1).RowCount);
-                Assert.Equal(Shows(2), Tiles(host).Cells[1, 1].Value);
-                Assert.Equal(Shows(3), Tiles(host).Cells[0, 0].Value);
+                Assert.Equal(3, Harness.TileGrid(host).ActiveSheet.RowCount);
+                Assert.Equal(2, Harness.TileGrid(host).ActiveSheet.GetSpanCell(1, 1).RowCount);
+                Assert.Equal(Harness.CameraText(2), Harness.TileGrid(host).ActiveSheet.Cells[1, 1].Value);
+                Assert.Equal(Harness.CameraText(3), Harness.TileGrid(host).ActiveSheet.Cells[0, 0].Value);
                 MonitorLayoutInfoEx shown = LastShown(host);
                 Assert.Equal(LAYOUT_PATTERN.PH101, shown.m_nPattern);
                 Assert.Equal(host.m_arrCamera[1], shown.m_arrCamUUID[0]);
@@ -241,7 +228,7 @@ namespace VirtualMatrixControl.Tests
                 Assert.Equal(2u, item.m_CameraItem.m_nMonitorIndex);
                 Assert.Equal(5u, item.m_CameraItem.m_nTileIndex);
                 Assert.Equal(host.m_arrCamera[0], item.m_CameraItem.m_CameraUuid);
-                Assert.Equal(Shows(1), Tiles(host).Cells[2, 2].Value);
+                Assert.Equal(Harness.CameraText(1), Harness.TileGrid(host).ActiveSheet.Cells[2, 2].Value);
 
                 host.m_Manager.EventAllClearBySystemKeyboard();
 
@@ -265,14 +252,14 @@ namespace VirtualMatrixControl.Tests
 
                 Assert.True(split.Panel2Collapsed);
                 Assert.True(Harness.Part<WallPanel>(host, "MonitorPanel").Height > nHeight);
-                Assert.Equal(2, Tiles(host).GetSpanCell(1, 3).ColumnCount);
-                Assert.Equal(Shows(4), Tiles(host).Cells[0, 0].Value);
+                Assert.Equal(2, Harness.TileGrid(host).ActiveSheet.GetSpanCell(1, 3).ColumnCount);
+                Assert.Equal(Harness.CameraText(4), Harness.TileGrid(host).ActiveSheet.Cells[0, 0].Value);
 
                 Harness.Raise(hide, "OnClick", EventArgs.Empty);
 
                 Assert.False(split.Panel2Collapsed);
-                Assert.Equal(2, Tiles(host).GetSpanCell(1, 3).ColumnCount);
-                Assert.Equal(Shows(2), Tiles(host).Cells[2, 0].Value);
+                Assert.Equal(2, Harness.TileGrid(host).ActiveSheet.GetSpanCell(1, 3).ColumnCount);
+                Assert.Equal(Harness.CameraText(2), Harness.TileGrid(host).ActiveSheet.Cells[2, 0].Value);
             }
         }
 
@@ -287,7 +274,7 @@ namespace VirtualMatrixControl.Tests
                 SetPattern(host, nPattern);
                 host.m_Manager.SetVMTile(nTile);
                 Assert.Equal(strCell, Selected(host));
-                Assert.Equal(strCell, Tiles(host).ActiveRowIndex + "," + Tiles(host).ActiveColumnIndex);
+                Assert.Equal(strCell, Harness.TileGrid(host).ActiveSheet.ActiveRowIndex + "," + Harness.TileGrid(host).ActiveSheet.ActiveColumnIndex);
             }
         }
 

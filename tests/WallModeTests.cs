@@ -236,49 +236,25 @@ namespace VirtualMatrixControl.Tests
             }
         }
 
-        private static MLTile Tile(WallPanel tiles, int nRow, int nCol)
-        {
-            return (MLTile)tiles.m_fpSpreadWall_Sheet1.Cells[nRow, nCol].Tag;
-        }
-
-        /// <summary>
-        /// Drops one camera's playback on a tile, with the pointer over that tile.
-        /// </summary>
-        private static void DropPlayback(HostForm host, WallPanel tiles, int nRow, int nCol, Guid camera)
-        {
-            FpSpread grid = tiles.m_fpSpreadWall;
-            Size size = grid.ClientSize;
-            SheetView sheet = tiles.m_fpSpreadWall_Sheet1;
-            Point pt = grid.PointToScreen(new Point((2 * nCol + 1) * size.Width / (2 * sheet.ColumnCount), (2 * nRow + 1) * size.Height / (2 * sheet.RowCount)));
-            Cursor.Position = pt;
-            RequestObj req = new RequestObj(REQ_TYPE.CONTROLLER_REQ, SUB_REQ_TYPE.CON_MEDIA_OPEN);
-            req.m_lstData.Add(new MediaReq { Uuid = camera, m_nStreamType = STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK, m_nMediaID = 7 });
-            DataObject data = new DataObject();
-            data.SetData(typeof(RequestObj), req);
-            Harness.Raise(grid, "OnDragDrop", new DragEventArgs(data, 0, pt.X, pt.Y, DragDropEffects.Copy, DragDropEffects.Copy));
-            Harness.Pump(host);
-        }
-
         [Fact]
         public void PlaybackEndMessageMarksThatCamerasTileLive()
         {
             using (HostForm host = Harness.Start())
             {
                 Choose(host, 0, host.m_Morning.Name);
-                WallPanel tiles = Harness.Part<WallPanel>(host, "MonitorPanel");
-                DropPlayback(host, tiles, 0, 0, host.m_arrCamera[0]);
-                DropPlayback(host, tiles, 0, 1, host.m_arrCamera[1]);
+                Harness.Drop(host, 0, 0, Harness.Cameras(STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK, host.m_arrCamera[0]));
+                Harness.Drop(host, 0, 1, Harness.Cameras(STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK, host.m_arrCamera[1]));
                 Assert.Equal(2, Harness.Sent(host, REQ_TYPE.VMG_PLAYBACK_SHOW).Count);
-                Assert.True(Tile(tiles, 0, 0).bPlayback);
-                Assert.True(Tile(tiles, 0, 1).bPlayback);
+                Assert.True(Harness.Tile(host, 0, 0).bPlayback);
+                Assert.True(Harness.Tile(host, 0, 1).bPlayback);
 
                 RequestObj msg = new RequestObj { m_nCommand = REQ_TYPE.VMG_GET_MSG };
                 msg.m_lstData.Add(new MediaReq { Uuid = host.m_arrCamera[0], m_nStreamType = STREAM_TYPE.VIDEO_REC });
                 host.m_Manager.OnResponse(msg);
 
-                Assert.Equal(host.m_arrCamera[0], Tile(tiles, 0, 0).nCamUID);
-                Assert.False(Tile(tiles, 0, 0).bPlayback);
-                Assert.True(Tile(tiles, 0, 1).bPlayback);
+                Assert.Equal(host.m_arrCamera[0], Harness.Tile(host, 0, 0).nCamUID);
+                Assert.False(Harness.Tile(host, 0, 0).bPlayback);
+                Assert.True(Harness.Tile(host, 0, 1).bPlayback);
             }
         }
     }

@@ -57,11 +57,6 @@ namespace VirtualMatrixControl.Tests
             return Harness.Part<WallPanel>(host, "wallpanel").m_fpSpreadWall_Sheet1;
         }
 
-        public static SheetView TileSheet(HostForm host)
-        {
-            return Harness.Part<WallPanel>(host, "MonitorPanel").m_fpSpreadWall_Sheet1;
-        }
-
         public static DataCenter Svm(HostForm host)
         {
             return Harness.Get<DataCenter>(host.m_Manager, "m_SVMDataCenter");
@@ -133,7 +128,7 @@ namespace VirtualMatrixControl.Tests
 
                 CellRange selected = wall.GetSelection(0);
                 Assert.Equal(new[] { 0, 2 }, new[] { selected.Row, selected.Column });
-                SheetView tiles = WallHelp.TileSheet(host);
+                SheetView tiles = Harness.TileGrid(host).ActiveSheet;
                 Assert.Equal(2, tiles.RowCount);
                 Assert.Equal(2, tiles.ColumnCount);
                 Assert.Equal("Recorder 1" + Environment.NewLine + "Camera 4", tiles.Cells[1, 1].Value);
@@ -286,7 +281,7 @@ namespace VirtualMatrixControl.Tests
                 BaseConfig config = site;
                 host.m_DataCenter.AddConfig(ref config);
                 WallHelp.Event(host, EVENT_TYPE.SVMLIB_UPDATE_OBJECT, SUB_EVENT_TYPE.USER_GROUP, Guid.Empty, new UserGroup());
-                SheetView tiles = WallHelp.TileSheet(host);
+                SheetView tiles = Harness.TileGrid(host).ActiveSheet;
                 Assert.Equal("3", tiles.Cells[1, 0].Value);
                 Assert.Equal("Recorder 1" + Environment.NewLine + "Camera 4", tiles.Cells[1, 1].Value);
                 VmgMonitorLayoutInfoEx sent = (VmgMonitorLayoutInfoEx)Assert.Single(Harness.Sent(host, REQ_TYPE.VMG_MONITORLAYOUT_SHOW)).m_lstData[0];
