@@ -111,6 +111,17 @@ namespace VirtualMatrixControl
             }
         }
 
+        /// <summary>
+        /// A copy of the layout holding the cameras that its tiles show now; an empty tile gives Guid.Empty.
+        /// </summary>
+        private Layout GetTileCameraLayout(Layout MonitorLayout)
+        {
+            Layout layout = MonitorLayout.Copy();
+            layout.m_lstCamGUID = new Guid[layout.m_lstCamGUID.Length];
+            GetUpdatedMonitorLayout(ref layout);
+            return layout;
+        }
+
         #endregion 선언부
 
         #region 레이아웃 메뉴 버튼 이벤트
@@ -126,32 +137,11 @@ namespace VirtualMatrixControl
             {
                 if(saveMonitorLayout == null) return;
 
+                // The new layout is a copy, so the stored layout keeps its name and its Uuid.
+                saveMonitorLayout = GetTileCameraLayout(saveMonitorLayout);
                 saveMonitorLayout.Name = form.FilePath;
 
-                #region Monitor Layout Editing
-                int nRowCount = MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount;
-                int nColumnCount = MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount;
-
-                List<Guid> list = new List<Guid>();
-
-                for (int _i = 0; _i < nRowCount; _i++)
-                {
-                    for (int _j = 0; _j < nColumnCount; _j++) 
-                    {
-                        MLTile camTile = MonitorPanel.m_fpSpreadWall_Sheet1.Cells[_i, _j].Tag as MLTile;
-
-                        if (camTile != null)
-                        {
-                            list.Add(camTile.nCamUID);
-                        }
-                        else list.Add(Guid.Empty);
-                    }
-                }
-                #endregion Monitor Layout Editing
-
-                // The layout is sent as an Add request; AddMonitorLayout clears its Uuid, and
-                // because this is the same object as SelectedMonitorLayout, the selected layout's
-                // Uuid becomes empty too.
+                // The layout is sent as an Add request; AddMonitorLayout clears its Uuid.
                 AddMonitorLayout(saveMonitorLayout);
             }
         }
@@ -174,32 +164,13 @@ namespace VirtualMatrixControl
 
         void m_btnSave_MouseClick(object sender, MouseEventArgs e)
         {
-            #region List Make and Edit
-            int nRowCount = MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount;
-            int nColumnCount = MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount;
-
-            List<Guid> list = new List<Guid>();
-
-            for (int _i = 0; _i < nRowCount; _i++)
-            {
-                for (int _j = 0; _j < nColumnCount; _j++) 
-                {
-                    MLTile camTile = MonitorPanel.m_fpSpreadWall_Sheet1.Cells[_i, _j].Tag as MLTile;
-                    if (camTile != null)
-                    {
-                        list.Add(camTile.nCamUID);
-                    }
-                    else list.Add(Guid.Empty);
-                }
-            }
-            #endregion
+            if (SelectedMonitorLayout == null) return;
 
             RequestObj reqObject = new RequestObj();
             reqObject.m_nCommand = REQ_TYPE.Set;
             reqObject.m_nSubCommand = SUB_REQ_TYPE.SVM;
-            // A Set request carries SelectedMonitorLayout as it stands; the camera list built
-            // above is not attached to it.
-            reqObject.m_lstData.Add(SelectedMonitorLayout);
+            // A Set request carries the selected layout with the cameras its tiles show now.
+            reqObject.m_lstData.Add(GetTileCameraLayout(SelectedMonitorLayout));
 
             Del_Request(ref reqObject);
         }

@@ -169,11 +169,18 @@ namespace VirtualMatrixControl.Tests
             using (HostForm host = StartOnMorning())
             {
                 Guid quad = host.m_Quad.Uuid;
+                host.m_Manager.SetVMTile(2);
+                AnswerOk();
+                Harness.Press(Button(host, "m_btnWallTileDelete"), host);
                 Harness.Press(Button(host, "m_btnSave"), host);
 
                 Layout saved = Assert.Single(Data<Layout>(host, REQ_TYPE.Set));
                 Assert.Equal(quad, saved.Uuid);
                 Assert.Equal("Quad", saved.Name);
+                Assert.Equal(new[] { host.m_arrCamera[0], Guid.Empty, host.m_arrCamera[2], host.m_arrCamera[3] }, saved.m_lstCamGUID.Take(4));
+
+                AnswerOk();
+                Harness.Press(Button(host, "m_btnWallTileAllDelete"), host);
 
                 Harness.Answer<FilePathForm>(f =>
                 {
@@ -186,6 +193,13 @@ namespace VirtualMatrixControl.Tests
                 Assert.Equal("Night", added.Name);
                 Assert.Equal(Guid.Empty, added.Uuid);
                 Assert.Equal(LAYOUT_PATTERN._2x2, added.m_nPattern);
+                Assert.All(added.m_lstCamGUID, x => Assert.Equal(Guid.Empty, x));
+
+                // The stored layout keeps its name and Uuid, so the monitor still takes a drop.
+                Assert.Equal("Quad", Harness.Panel(host).SelectedMonitorLayout.Name);
+                int nShown = Harness.Sent(host, REQ_TYPE.VMG_CAMERA_SHOW).Count;
+                Harness.Drop(host, 0, 0, Harness.Cameras(STREAM_TYPE.CMD_STREAM_TYPE_MAIN, host.m_arrCamera[1]));
+                Assert.Equal(nShown + 1, Harness.Sent(host, REQ_TYPE.VMG_CAMERA_SHOW).Count);
             }
         }
 

@@ -288,6 +288,10 @@ namespace VirtualMatrixGateway
                 VmgMonitorOsdInfo osd = obj as VmgMonitorOsdInfo;
                 if (osd != null)
                     strText += string.Format("(flags {0}, text {1}, icon {2}, map tile {3})", osd.strWallOsdFlag, osd.m_nOsdTextSize, osd.m_nOsdIconSize, osd.m_nMapTileSize);
+                Layout layout = obj as Layout;
+                if (layout != null)
+                    strText += string.Format("({0}, id {1}, pattern {2}, cameras on tiles {3})", layout.Name, layout.Uuid, layout.m_nPattern,
+                        string.Join(",", Enumerable.Range(0, layout.m_lstCamGUID.Length).Where(x => layout.m_lstCamGUID[x] != Guid.Empty).Select(x => x + 1)));
                 VideoWall wall = obj as VideoWall;
                 if (wall != null)
                     strText += string.Format("({0}, osd {1})", wall.Name, wall.m_strWallOsdflag);
