@@ -378,14 +378,14 @@ namespace VirtualMatrixControl
                 if (m_Wall == null)
                     return;
                 // In spot mode the current layout response is matched against the spots of this
-                // wall; the first non-layout data item or non-layout spot ends the whole handler.
+                // wall; the first non-layout data item or non-spot config ends the whole handler.
                 if (m_Wall.m_LastWallModeType == WALLMODE.SPOT)
                 {
                     List<BaseConfig> lstSpot = m_SVMDataCenter.GetConfigList(CONFIGURATION_TYPE.WALLSPOT);
-                    // Spots are filtered to this wall so that the loop index matches the position
-                    // of the item in the per-wall item list passed to ChangeSelectedIndex.
+                    // Spots are filtered to this wall and put in name order so that the loop index
+                    // matches the position of the item in the per-wall item list passed to ChangeSelectedIndex.
                     var spotList = lstSpot.Where(x => x.ParentUuid == m_Wall.Uuid);
-                    List<BaseConfig> templstSpot = spotList.ToList();
+                    List<BaseConfig> templstSpot = spotList.OrderBy(x => x.Name).ToList();
                     foreach (BaseObj obj in ResObj.m_lstData)
                     {
                         WallInfoEx layout = obj as WallInfoEx;
@@ -393,13 +393,13 @@ namespace VirtualMatrixControl
                             return;
                         for (int i = 0; i < templstSpot.Count; i++)
                         {
-                            WallLayout spot = templstSpot[i] as WallLayout;
+                            WallSpot spot = templstSpot[i] as WallSpot;
                             if (spot == null)
                                 return;
                             if (spot.m_WallUuid == m_Wall.Uuid)
                                 if (templstSpot != null && layout.m_WallLayoutUuid == spot.Uuid)
                                 {
-                                    ChangeSelectedIndex(0, i);
+                                    ChangeSelectedIndex(SPOT_INDEX, i);
                                     SelectMonitorLayout(0, 0);
                                     break;
                                 }
@@ -410,15 +410,15 @@ namespace VirtualMatrixControl
                 {
                     List<BaseConfig> lstSeqence = m_SVMDataCenter.GetConfigList(CONFIGURATION_TYPE.WALLSEQUENCE);
                     var seqenceList = lstSeqence.Where(x => x.ParentUuid == m_Wall.Uuid);
-                    List<BaseConfig> templstSeqence = seqenceList.ToList();
+                    List<BaseConfig> templstSeqence = seqenceList.OrderBy(x => x.Name).ToList();
                     for (int i = 0; i < templstSeqence.Count; i++)
                     {
-                        // The index found is the position among this wall's sequences, which is
-                        // what the item combo box expects; if no sequence matches, the selection
-                        // is left as it is.
+                        // The index found is the position among this wall's sequences in name order,
+                        // which is what the item combo box expects; if no sequence matches, the
+                        // selection is left as it is.
                         if (templstSeqence[i].Uuid == m_Wall.m_LastWallModeUuid)
                         {
-                            ChangeSelectedIndex(0, i);
+                            ChangeSelectedIndex(SEQUENCE_INDEX, i);
                             break;
                         }
                     }
@@ -447,10 +447,7 @@ namespace VirtualMatrixControl
             if (this.InvokeRequired)
             {
                 delegateChangeSelectedIndex Del = ChangeSelectedIndex;
-                // Invokes with WALLLAYOUT_INDEX rather than nMenuIndex, so a call from a worker
-                // thread always selects the wall layout menu whatever menu index the caller
-                // passed.
-                this.Invoke(Del, WALLLAYOUT_INDEX, nItemIndex); 
+                this.Invoke(Del, nMenuIndex, nItemIndex); 
             }
             else
             {

@@ -12,16 +12,23 @@ namespace VirtualMatrixControl.Tests
 {
     public class LoadTests
     {
-        [Fact]
-        public void LoadShowsFirstWallAndRestoresTheLayoutItRuns()
+        /// <summary>
+        /// The item the wall runs is selected in its own menu; each is stored before another of its
+        /// kind that comes first by name.
+        /// </summary>
+        [Theory]
+        [InlineData(0, WALLMODE.ADVANCED_WALL_LAYOUT, "Morning")]
+        [InlineData(1, WALLMODE.WALL_SEQUENCE, "Patrol")]
+        [InlineData(2, WALLMODE.WALL_SPOT, "Alarm spot")]
+        public void LoadShowsFirstWallAndRestoresTheItemItRuns(int nMenu, WALLMODE nMode, string strItem)
         {
             using (HostForm host = WallHelp.Start(x =>
             {
+                x.m_Gateway.Add(new WallSequence { Uuid = Guid.NewGuid(), Name = "A patrol", m_WallUuid = x.m_Wall.Uuid, m_UserGroupUuid = x.m_UserGroup });
+                x.m_Gateway.Add(new WallSpot { Uuid = Guid.NewGuid(), Name = "A spot", m_WallUuid = x.m_Wall.Uuid, m_UserGroupUuid = x.m_UserGroup });
                 WallInfo mode = x.m_Gateway.GetWallMode(x.m_Wall.Uuid);
-                mode.m_nWallMode = WALLMODE.ADVANCED_WALL_LAYOUT;
-                mode.m_WallItemUuid = x.m_Morning.Uuid;
-                x.m_Wall.m_LastWallModeType = WALLMODE.ADVANCED_WALL_LAYOUT;
-                x.m_Wall.m_LastWallModeUuid = x.m_Morning.Uuid;
+                mode.m_nWallMode = x.m_Wall.m_LastWallModeType = nMode;
+                mode.m_WallItemUuid = x.m_Wall.m_LastWallModeUuid = new WallConfig[] { x.m_Morning, x.m_Sequence, x.m_Spot }[nMenu].Uuid;
             }))
             {
                 Assert.Equal(new[] { "Wall 1" }, WallHelp.Items(host, "m_cbWallDeviceList"));
@@ -34,10 +41,11 @@ namespace VirtualMatrixControl.Tests
                 Assert.Single(Harness.Sent(host, REQ_TYPE.VMG_GET_SVM_OBJECT));
                 Assert.NotEmpty(Harness.Sent(host, REQ_TYPE.VMG_LAST_WALLMODE_INFO_GET));
                 Assert.NotEmpty(Harness.Sent(host, REQ_TYPE.VMG_IMPORT_CURRENT));
-                // The replies: the wall's mode is kept and the layout it runs is selected and drawn.
-                Assert.Equal(WALLMODE.ADVANCED_WALL_LAYOUT, Harness.Panel(host).GetCurrentWallMode());
-                Assert.Equal("Morning", WallHelp.Combo(host, "m_cbWallItemList").SelectedText);
-                Assert.Equal("Quad", wall.Cells[0, 0].Value);
+                // The replies: the wall's mode is kept and the item it runs is selected.
+                Assert.Equal(nMode, Harness.Panel(host).GetCurrentWallMode());
+                Assert.Equal(nMenu, WallHelp.Combo(host, "m_cbWallMeunList").SelectedIndex);
+                Assert.Equal(strItem, WallHelp.Combo(host, "m_cbWallItemList").SelectedText);
+                Assert.EndsWith(strItem, Harness.Part<MenuTab>(host, "m_WallLayoutMenuTab").strText);
                 Assert.Equal("Stop", Harness.Part<MenuTab>(host, "m_WallLayoutMenuTab").m_btnExcuteWallMode.ToolTipText);
                 Assert.Null(Harness.Part<CommonMessageForms.OneBtnForm>(host, "MessageBoxForm"));
             }
