@@ -23,6 +23,7 @@ namespace VirtualMatrixControl
 			// GetInstance until SetDataCenter replaces it.
 			m_SVMDataCenter = new DataCenter();
 			m_DataCenter = DataCenter.GetInstance();
+			m_WallPanel.SetDataCenter(m_DataCenter);
 			m_WallPanel.evhOSDSetInfo+=m_WallPanel_evhOSDSetInfo;
 			m_OSDPanel.btn_OK.BtnClick += btn_OK_BtnClick;
 			m_OSDPanel.btn_Cancel.BtnClick += btn_Cancel_BtnClick;

@@ -37,9 +37,9 @@ namespace VirtualMatrixControl
 
             //이전의 카메라들을 먼저 가져옴
             uint nLastIndex = 1;
-            // Patterns below 12 are treated as plain grids; nCellIndex is 1-based, so index - 1 is
-            // checked against the camera array before it is used as a position.
-            if((int)MonitorLayout.m_nPattern < 12)
+            // Patterns below 12 and from 21 up are treated as plain grids; nCellIndex is 1-based, so
+            // index - 1 is checked against the camera array before it is used as a position.
+            if((int)MonitorLayout.m_nPattern < 12 || (int)MonitorLayout.m_nPattern >= 21)
             {
                 for(int _i=0;_i < MonitorPanel.nMLRow; _i++)
                 {

@@ -103,7 +103,7 @@ namespace VirtualMatrixControl
             // highlighted.
             if (SelectedMonitorLayout != null)
             {
-                if (MonitorPanel.CurrentMLPattern < LAYOUT_PATTERN.PATTERN_3)
+                if (MonitorPanel.CurrentMLPattern < LAYOUT_PATTERN.PATTERN_3 || MonitorPanel.CurrentMLPattern >= LAYOUT_PATTERN.PATTERN_4_1)
                 {
                     uint nCnt = 0;
                     for (int nRow = 0; nRow < MonitorPanel.nRow; nRow++)

@@ -311,6 +311,7 @@ namespace VirtualMatrixControl
                         // The full object list is loaded into the data center first, and only then
                         // is the wall list requested with the same data, so the wall-list response
                         // finds the objects it refers to.
+                        ResetData();
                         Res_GetSVMAllObject(ResObj);
                         RequestObj reqMsg = new RequestObj(REQ_TYPE.VMG_GET_SVM_OBJECT, SUB_REQ_TYPE.VMG_GET_WALLLIST);
                         reqMsg.m_lstData = ResObj.m_lstData;

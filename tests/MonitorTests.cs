@@ -20,8 +20,8 @@ namespace VirtualMatrixControl.Tests
     /// Jobs 6-9 and 11: choosing a monitor on the wall grid, moving monitors, and putting cameras
     /// and layouts on a monitor's tiles. Every test starts with the wall layout "Morning" picked:
     /// monitor 1 (merged over both rows) shows "Quad" (2x2, cameras 1-4), monitor 2 "Ten tiles"
-    /// (camera 4 on tile 1, camera 2 on tile 3), monitor 3 a map and monitor 5 "Six tiles" (a 3x3
-    /// grid with a 2x2 block); monitor 6 is unassigned.
+    /// (camera 4 on tile 1, camera 2 on tile 3), monitor 3 a map, monitor 4 "Row" (1x4, empty) and
+    /// monitor 5 "Six tiles" (a 3x3 grid with a 2x2 block); monitor 6 is unassigned.
     /// </summary>
     public class MonitorTests
     {
@@ -126,6 +126,7 @@ namespace VirtualMatrixControl.Tests
         [InlineData(1, 1, 0)]
         [InlineData(2, 2, 2)]
         [InlineData(5, 0, 1)]
+        [InlineData(4, 0, 1)]
         public void DroppingSeveralCamerasSendsOneLayoutHoldingThem(int nMonitor, int nRow, int nCol)
         {
             using (HostForm host = StartOnMorning())
@@ -270,8 +271,8 @@ namespace VirtualMatrixControl.Tests
         }
 
         /// <summary>
-        /// The example host with a map on monitor 3 and a merged-block layout on monitor 5 of
-        /// "Morning", after the load, with "Morning" picked in the item list.
+        /// The example host with a map on monitor 3, a 1x4 layout on monitor 4 and a merged-block
+        /// layout on monitor 5 of "Morning", after the load, with "Morning" picked in the item list.
         /// </summary>
         private static HostForm StartOnMorning()
         {
@@ -282,7 +283,10 @@ namespace VirtualMatrixControl.Tests
             six.m_lstCamGUID[1] = host.m_arrCamera[1];
             host.m_Gateway.Add(map);
             host.m_Gateway.Add(six);
+            Layout row = new Layout { Uuid = Guid.NewGuid(), Name = "Row", m_nPattern = LAYOUT_PATTERN.PATTERN_4_1 };
+            host.m_Gateway.Add(row);
             host.m_Morning.m_lstMonitorLayout.Add(new MonitorLayoutInfo { m_nMonitorIndex = 3, m_nMonitorItemUUID = map.Uuid, m_nMonitorItemType = MONITOR_ITEM_TYPE.MONITOR_LAYOUT });
+            host.m_Morning.m_lstMonitorLayout.Add(new MonitorLayoutInfo { m_nMonitorIndex = 4, m_nMonitorItemUUID = row.Uuid, m_nMonitorItemType = MONITOR_ITEM_TYPE.MONITOR_LAYOUT });
             host.m_Morning.m_lstMonitorLayout.Add(new MonitorLayoutInfo { m_nMonitorIndex = 5, m_nMonitorItemUUID = six.Uuid, m_nMonitorItemType = MONITOR_ITEM_TYPE.MONITOR_LAYOUT });
             host.Show();
             Harness.Pump(host);

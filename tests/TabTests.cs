@@ -267,6 +267,7 @@ namespace VirtualMatrixControl.Tests
         [InlineData(LAYOUT_PATTERN._4x4, 6, "1,1")]
         [InlineData(LAYOUT_PATTERN.PH102, 7, "1,3")]
         [InlineData(LAYOUT_PATTERN.PH22, 3, "2,0")]
+        [InlineData(LAYOUT_PATTERN.PATTERN_4_1, 2, "0,1")]
         public void TileNumberSelectsItsCell(LAYOUT_PATTERN nPattern, int nTile, string strCell)
         {
             using (HostForm host = StartOnMorning())

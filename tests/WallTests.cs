@@ -134,6 +134,21 @@ namespace VirtualMatrixControl.Tests
                 Assert.Equal("Recorder 1" + Environment.NewLine + "Camera 4", tiles.Cells[1, 1].Value);
                 Assert.Equal("Monitor layout : Quad", Harness.Part<MenuTab>(host, "m_MonitorLayoutTab").strText);
                 Assert.Equal("Wall layout : Evening", Harness.Part<MenuTab>(host, "m_WallLayoutMenuTab").strText);
+
+                // A host that fills the shared data center and does not call SetDataCenter.
+                using (MiniVirualMatrixManager bare = new MiniVirualMatrixManager())
+                {
+                    BaseUnit camera = host.m_DataCenter.GetChannel(host.m_arrCamera[3]);
+                    DataCenter.GetInstance().AddChannel(ref camera);
+                    bare.SetUserGroupId(host.m_UserGroup);
+                    bare.SetRequest((ref RequestObj req) => { });
+                    RequestObj load = new RequestObj(REQ_TYPE.VMG_GET_SVM_ALL_OBJECT, SUB_REQ_TYPE.VMG_GET_LOADALLOBJECT);
+                    load.m_lstData.AddRange(new BaseObj[] { host.m_Wall, host.m_Quad, host.m_Evening });
+                    bare.OnResponse(load);
+                    VideoWallPanel panel = Harness.Get<VideoWallPanel>(bare, "m_WallPanel");
+                    Harness.Get<CustomComboBoxEx>(panel, "m_cbWallItemList").SelectedIndex = 0;
+                    Assert.Equal("Camera 4", ((MLTile)Harness.Get<WallPanel>(panel, "MonitorPanel").m_fpSpreadWall_Sheet1.Cells[1, 1].Tag).strCameraName);
+                }
             }
         }
 
@@ -327,6 +342,12 @@ namespace VirtualMatrixControl.Tests
                 Assert.True(Harness.Panel(host).Visible);
                 Assert.Null(svm.GetChannel(host.m_Wall.Uuid));
                 Assert.Null(svm.GetConfig(cross.Uuid));
+
+                // The next user's load starts from an empty panel.
+                RequestObj load = new RequestObj(REQ_TYPE.VMG_GET_SVM_ALL_OBJECT, SUB_REQ_TYPE.VMG_GET_LOADALLOBJECT);
+                host.m_Gateway.Del_Request(ref load);
+                Harness.Pump(host);
+                Assert.Equal(new[] { "Wall 1" }, WallHelp.Items(host, "m_cbWallDeviceList"));
             }
         }
     }
