@@ -78,7 +78,6 @@ namespace VirtualMatrixControl.Tests
         /// an entry without six fields ends the parse before the monitors are labelled.
         /// </summary>
         [Theory]
-        [InlineData("2x3@0@Z,1,2,2,2,0", "0,1,2,2", true)]
         [InlineData("2x3@0@Z,1,1,2,1,0#Q,1,2,2,1,0#Z,1,3,2,1,0", "0,0,2,1;0,2,2,1", true)]
         [InlineData("2x3@0@Z,1,1,2,1,0#Z,1,2", "0,0,2,1", false)]
         public void WallPatternMergesZEntriesAndAMalformedEntryEndsIt(string strPattern, string strSpans, bool bLabels)

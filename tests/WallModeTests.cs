@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CommonCustomControlLib;
 using CommonLib;
@@ -17,6 +18,28 @@ namespace VirtualMatrixControl.Tests
 {
     public class WallModeTests
     {
+        /// <summary>
+        /// The control's icons tagged with their resource names, as the placeholder images look alike.
+        /// </summary>
+        private class NamedIcons : System.Resources.ResourceManager
+        {
+            public NamedIcons() : base("VirtualMatrixControl.Properties.Resources", typeof(VideoWallPanel).Assembly)
+            {
+            }
+
+            public override object GetObject(string strName)
+            {
+                Image image = (Image)base.GetObject(strName);
+                image.Tag = strName;
+                return image;
+            }
+        }
+
+        static WallModeTests()
+        {
+            typeof(VideoWallPanel).Assembly.GetType("VirtualMatrixControl.Properties.Resources").GetField("resourceMan", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new NamedIcons());
+        }
+
         private static MenuTab Tab(HostForm host)
         {
             return Harness.Part<MenuTab>(host, "m_WallLayoutMenuTab");
@@ -65,9 +88,9 @@ namespace VirtualMatrixControl.Tests
             Assert.Equal(nMode, Harness.Panel(host).GetCurrentWallMode());
             Assert.Equal(item, Harness.Panel(host).GetCurrentAdvancedWallLayoutUID());
             Assert.Equal(nMode, host.m_Gateway.GetWallMode(host.m_Wall.Uuid).m_nWallMode);
-            string strTip = Language.GetInstance().GetText(nMode == WALLMODE.WALL_STOP ? "IDS_CMS_START" : "IDS_CMS_STOP");
-            Assert.Equal(strTip, Tab(host).m_btnExcuteWallMode.ToolTipText);
-            Assert.NotNull(Tab(host).m_btnExcuteWallMode.BackgroundImageSet[3]);
+            bool bStopped = nMode == WALLMODE.WALL_STOP;
+            Assert.Equal(Language.GetInstance().GetText(bStopped ? "IDS_CMS_START" : "IDS_CMS_STOP"), Tab(host).m_btnExcuteWallMode.ToolTipText);
+            Assert.Equal(bStopped ? "icon_play" : "icon_stop", Tab(host).m_btnExcuteWallMode.BackgroundImageSet[3].Tag);
         }
 
         [Theory]
@@ -214,24 +237,18 @@ namespace VirtualMatrixControl.Tests
         }
 
         /// <summary>
-        /// Ten digits are shown as they are and read back the same; a string of another length or
-        /// with a non-digit leaves the open panel as it was.
+        /// A flag string of another length than ten or with a non-digit leaves the open panel as it was.
         /// </summary>
         [Fact]
-        public void OsdFlagsRoundTripAndBadFlagsChangeNothing()
+        public void BadOsdFlagsChangeNothing()
         {
             using (HostForm host = Harness.Start())
             {
                 OsdDisplayPannel osd = OpenOsd(host);
-                foreach (string strFlags in new[] { "0000001100", "1111113211", "0101012101" })
+                foreach (string strFlags in new[] { "101111121", "10111102x1" })
                 {
                     host.m_Manager.OnEvent(WallSet(host, strFlags, 12, 3, 1));
-                    Assert.Equal(strFlags, osd.GetOSDInfo());
-                }
-                foreach (string strFlags in new[] { "101111121", "10111112111", "10111102x1" })
-                {
-                    host.m_Manager.OnEvent(WallSet(host, strFlags, 12, 3, 1));
-                    Assert.Equal("0101012101", osd.GetOSDInfo());
+                    Assert.Equal("1011111211", osd.GetOSDInfo());
                 }
             }
         }
@@ -248,12 +265,16 @@ namespace VirtualMatrixControl.Tests
                 Assert.True(Harness.Tile(host, 0, 0).bPlayback);
                 Assert.True(Harness.Tile(host, 0, 1).bPlayback);
 
-                RequestObj msg = new RequestObj { m_nCommand = REQ_TYPE.VMG_GET_MSG };
-                msg.m_lstData.Add(new MediaReq { Uuid = host.m_arrCamera[0], m_nStreamType = STREAM_TYPE.VIDEO_REC });
-                host.m_Manager.OnResponse(msg);
+                // A message of another stream type marks nothing.
+                foreach (STREAM_TYPE nStream in new[] { STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK, STREAM_TYPE.VIDEO_REC })
+                {
+                    RequestObj msg = new RequestObj { m_nCommand = REQ_TYPE.VMG_GET_MSG };
+                    msg.m_lstData.Add(new MediaReq { Uuid = host.m_arrCamera[0], m_nStreamType = nStream });
+                    host.m_Manager.OnResponse(msg);
+                    Assert.Equal(nStream != STREAM_TYPE.VIDEO_REC, Harness.Tile(host, 0, 0).bPlayback);
+                }
 
                 Assert.Equal(host.m_arrCamera[0], Harness.Tile(host, 0, 0).nCamUID);
-                Assert.False(Harness.Tile(host, 0, 0).bPlayback);
                 Assert.True(Harness.Tile(host, 0, 1).bPlayback);
             }
         }

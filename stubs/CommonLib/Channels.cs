@@ -50,11 +50,6 @@ namespace CommonLib.Channels
         public uint m_nOsdIconSize;
         public uint m_nOsdTextSize;
         public uint m_nMapTileSize;
-
-        public override CHANNEL_TYPE ChannelType
-        {
-            get { return CHANNEL_TYPE.VIDEOWALL; }
-        }
     }
 
     public class NetInfo
@@ -94,11 +89,6 @@ namespace CommonLib.Channels
     public class Recorder : BaseUnit
     {
         public string PeerAddress = "";
-
-        public override CHANNEL_TYPE ChannelType
-        {
-            get { return CHANNEL_TYPE.RECORDER; }
-        }
     }
 
     public class DecoderServer : BaseUnit
@@ -115,11 +105,6 @@ namespace CommonLib.Channels
     public class Vmg : BaseUnit
     {
         public Guid m_UserGroupUuid;
-
-        public override CHANNEL_TYPE ChannelType
-        {
-            get { return CHANNEL_TYPE.VMG; }
-        }
     }
 
     public class UserGroup : BaseObj
@@ -136,11 +121,6 @@ namespace CommonLib.Channels
         public SCREEN_MODE m_nScreenMode;
         public int m_nLayoutType;
         public Guid[] m_lstCamGUID = new Guid[DEF_VALUE.MAX_SCREEN_TILE_NUM];
-
-        public override CONFIGURATION_TYPE ConfigType
-        {
-            get { return CONFIGURATION_TYPE.LAYOUT; }
-        }
 
         public Layout Copy()
         {
@@ -195,25 +175,13 @@ namespace CommonLib.Channels
 
     public class MonitorSpot : GroupConfig
     {
-        public override CONFIGURATION_TYPE ConfigType
-        {
-            get { return CONFIGURATION_TYPE.MONITORSPOT; }
-        }
     }
 
     public class TileSpot : GroupConfig
     {
-        public override CONFIGURATION_TYPE ConfigType
-        {
-            get { return CONFIGURATION_TYPE.TILESPOT; }
-        }
     }
 
     public class MonitorSequence : GroupConfig
     {
-        public override CONFIGURATION_TYPE ConfigType
-        {
-            get { return CONFIGURATION_TYPE.MONITORSEQUENCE; }
-        }
     }
 }

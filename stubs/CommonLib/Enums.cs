@@ -185,13 +185,9 @@ namespace CommonLib
     public enum CONFIGURATION_TYPE
     {
         NONE = 0,
-        LAYOUT,
         WALLLAYOUT,
         WALLSEQUENCE,
         WALLSPOT,
-        MONITORSPOT,
-        TILESPOT,
-        MONITORSEQUENCE,
         WALLMODE,
         WALLINFO,
         CONFIGURATION_TYPE_SITETABLE,
@@ -204,10 +200,7 @@ namespace CommonLib
     {
         NONE = 0,
         CAMERA,
-        RECORDER,
-        DECODER,
-        VIDEOWALL,
-        VMG
+        DECODER
     }
 
     // One value, two names: a camera has one network address.

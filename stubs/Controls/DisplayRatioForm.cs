@@ -12,10 +12,13 @@ namespace CommonCustomControlLib
     /// A borderless picker with one button per tile pattern (named "m_btnPattern" + the pattern's
     /// value, the pattern in Tag) whose tile count is within the cap. The current pattern is shown
     /// bold and highlighted. A click hides the form and raises the handler with the pattern as
-    /// sender. Patterns are offered in the 2x2 screen mode, the one with a tile grid.
+    /// sender; losing focus, or a mouse press elsewhere in the program, hides it without raising
+    /// the handler. Patterns are offered in the 2x2 screen mode, the one with a tile grid.
     /// </summary>
-    public class DisplayRatioForm : Form
+    public class DisplayRatioForm : Form, IMessageFilter
     {
+        private const int WM_LBUTTONDOWN = 0x0201;
+        private const int WM_RBUTTONDOWN = 0x0204;
         private const int BUTTON_COLUMNS = 4;
         private const int BUTTON_WIDTH = 50;
         private const int BUTTON_HEIGHT = 30;
@@ -104,6 +107,40 @@ namespace CommonCustomControlLib
             }
             int nRows = Math.Max(1, (lstPattern.Count + BUTTON_COLUMNS - 1) / BUTTON_COLUMNS);
             ClientSize = new Size(BUTTON_COLUMNS * BUTTON_WIDTH + 2, nRows * BUTTON_HEIGHT + 2);
+        }
+
+        protected override void OnDeactivate(EventArgs e)
+        {
+            base.OnDeactivate(e);
+            Hide();
+        }
+
+        // Where no window manager activates forms (Mono under Xvfb) Deactivate never comes, so the
+        // presses of the program are watched while the picker is shown.
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+                Application.AddMessageFilter(this);
+            else
+                Application.RemoveMessageFilter(this);
+        }
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN)
+            {
+                Control target = Control.FromHandle(m.HWnd);
+                if (target != this && !Contains(target))
+                    Hide();
+            }
+            return false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Application.RemoveMessageFilter(this);
+            base.Dispose(disposing);
         }
 
         private void PatternButton_Click(object sender, EventArgs e)

@@ -81,11 +81,6 @@ namespace FarPoint.Win.Spread
             m_lstSheet.Add(sheet);
             m_Owner.Invalidate();
         }
-
-        internal int IndexOf(SheetView sheet)
-        {
-            return m_lstSheet.IndexOf(sheet);
-        }
     }
 
     /// <summary>
@@ -95,8 +90,6 @@ namespace FarPoint.Win.Spread
     /// </summary>
     public class FpSpread : Control
     {
-        private int m_nActiveSheet;
-
         public FpSpread()
         {
             Sheets = new SheetViewCollection(this);
@@ -109,20 +102,11 @@ namespace FarPoint.Win.Spread
         public SheetViewCollection Sheets { get; private set; }
 
         /// <summary>
-        /// The sheet shown (the first one added unless set); setting a sheet not yet in Sheets adds it.
+        /// The sheet shown: the first one added.
         /// </summary>
         public SheetView ActiveSheet
         {
-            get { return m_nActiveSheet < Sheets.Count ? Sheets[m_nActiveSheet] : null; }
-            set
-            {
-                if (Sheets.IndexOf(value) < 0)
-                {
-                    Sheets.Add(value);
-                }
-                m_nActiveSheet = Sheets.IndexOf(value);
-                Invalidate();
-            }
+            get { return Sheets.Count > 0 ? Sheets[0] : null; }
         }
 
         // The one place the layout is decided: edge i of n equal parts of nSize pixels.

@@ -78,21 +78,15 @@ namespace FarPoint.Win.Spread
 
     public class Row
     {
-        public int Index { get; private set; }
-
-        internal Row(int nIndex)
+        internal Row()
         {
-            Index = nIndex;
         }
     }
 
     public class Column
     {
-        public int Index { get; private set; }
-
-        internal Column(int nIndex)
+        internal Column()
         {
-            Index = nIndex;
         }
     }
 
@@ -146,12 +140,12 @@ namespace FarPoint.Win.Spread
         /// </summary>
         public Row ActiveRow
         {
-            get { return m_nActiveRow < RowCount && m_nActiveColumn < ColumnCount ? new Row(m_nActiveRow) : null; }
+            get { return m_nActiveRow < RowCount && m_nActiveColumn < ColumnCount ? new Row() : null; }
         }
 
         public Column ActiveColumn
         {
-            get { return m_nActiveRow < RowCount && m_nActiveColumn < ColumnCount ? new Column(m_nActiveColumn) : null; }
+            get { return m_nActiveRow < RowCount && m_nActiveColumn < ColumnCount ? new Column() : null; }
         }
 
         internal Cell GetCell(int nRow, int nColumn)
