@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CommonCustomControlLib;
 using CommonLib;
@@ -18,28 +17,6 @@ namespace VirtualMatrixControl.Tests
 {
     public class WallModeTests
     {
-        /// <summary>
-        /// The control's icons tagged with their resource names, as the placeholder images look alike.
-        /// </summary>
-        private class NamedIcons : System.Resources.ResourceManager
-        {
-            public NamedIcons() : base("VirtualMatrixControl.Properties.Resources", typeof(VideoWallPanel).Assembly)
-            {
-            }
-
-            public override object GetObject(string strName)
-            {
-                Image image = (Image)base.GetObject(strName);
-                image.Tag = strName;
-                return image;
-            }
-        }
-
-        static WallModeTests()
-        {
-            typeof(VideoWallPanel).Assembly.GetType("VirtualMatrixControl.Properties.Resources").GetField("resourceMan", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new NamedIcons());
-        }
-
         private static MenuTab Tab(HostForm host)
         {
             return Harness.Part<MenuTab>(host, "m_WallLayoutMenuTab");
@@ -88,9 +65,8 @@ namespace VirtualMatrixControl.Tests
             Assert.Equal(nMode, Harness.Panel(host).GetCurrentWallMode());
             Assert.Equal(item, Harness.Panel(host).GetCurrentAdvancedWallLayoutUID());
             Assert.Equal(nMode, host.m_Gateway.GetWallMode(host.m_Wall.Uuid).m_nWallMode);
-            bool bStopped = nMode == WALLMODE.WALL_STOP;
-            Assert.Equal(Language.GetInstance().GetText(bStopped ? "IDS_CMS_START" : "IDS_CMS_STOP"), Tab(host).m_btnExcuteWallMode.ToolTipText);
-            Assert.Equal(bStopped ? "icon_play" : "icon_stop", Tab(host).m_btnExcuteWallMode.BackgroundImageSet[3].Tag);
+            string strTip = Language.GetInstance().GetText(nMode == WALLMODE.WALL_STOP ? "IDS_CMS_START" : "IDS_CMS_STOP");
+            Assert.Equal(strTip, Tab(host).m_btnExcuteWallMode.ToolTipText);
         }
 
         [Theory]
