@@ -99,7 +99,7 @@ namespace VirtualMatrixControl
 
             m_lbIconSize.Text = Language.GetInstance().GetText("IDS_SVM_ICON_SIZE");
             tmpSize = CommUtil.MeasureString(m_lbIconSize.Text, m_lbIconSize.Font);
-            m_IconSizeNumericBtn.Location = new Point(m_lbTextSize.Location.X + tmpSize.Width + 10, m_IconSizeNumericBtn.Location.Y);
+            m_IconSizeNumericBtn.Location = new Point(m_lbIconSize.Location.X + tmpSize.Width + 10, m_IconSizeNumericBtn.Location.Y);
             m_lbMapTileSize.Text = Language.GetInstance().GetText("IDS_SVM_OSD_MAPLAYOUT_TILESIZE");
             m_lbSize.Text = Language.GetInstance().GetText("IDS_CMS_SIZE");
             tmpSize = CommUtil.MeasureString(m_lbSize.Text, m_lbSize.Font);

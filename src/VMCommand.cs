@@ -47,12 +47,12 @@ namespace VirtualMatrixControl
 
 		/// <summary>
 		/// Builds a tile-clear request from the same VmgCameraItem shape used by ShowCamera, so the
-		/// server can match the tile by wall, layout, monitor and tile index. No sequence id is set
-		/// here, so m_nSeqID keeps whatever RequestObj's constructor gives it.
+		/// server can match the tile by wall, layout, monitor and tile index.
 		/// </summary>
 		public RequestObj TileEventClear(Guid VMGUID, uint nSeqId, Guid nWallUID, Guid nWallLayoutUID,uint nWallMonitorIndex, Guid nMonitorLayoutUID, uint nTileIndex, Guid nDeviceUID, Guid nCameraUID)
 		{
 			RequestObj obj = new RequestObj(REQ_TYPE.VMG_TILE_CLEAR, SUB_REQ_TYPE.VIDEOWALL_NONE);
+			obj.m_nSeqID = nSeqId;
 
 			SVM.VmgCameraItem cameraObj = new SVM.VmgCameraItem();
 			cameraObj.m_WallUuid = nWallUID;

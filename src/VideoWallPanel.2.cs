@@ -74,6 +74,7 @@ namespace VirtualMatrixControl
                         // it.
                         SetWallMode(m_Wall.ParentUuid, m_Wall.Uuid, WALLMODE.ADVANCED_WALL_LAYOUT, wall.Uuid);
                         wallinfo.m_nWallMode = WALLMODE.ADVANCED_WALL_LAYOUT;
+                        wallinfo.m_WallItemUuid = wall.Uuid;
                         UpdateWallInfo(wallinfo);
                         ChangeImage(PLAY_INDEX);
                     }
@@ -379,6 +380,7 @@ namespace VirtualMatrixControl
             {
                 SetWallMode(m_Wall.ParentUuid, m_Wall.Uuid, nWallMode, m_nSpotID);
                 wallinfo.m_nWallMode = nWallMode;
+                wallinfo.m_WallItemUuid = m_nSpotID;
             }
             else if (wallinfo.m_nWallMode == WALLMODE.WALL_SPOT || wallinfo.m_nWallMode == WALLMODE.MONITOR_SPOT || wallinfo.m_nWallMode == WALLMODE.TILE_SPOT)
             {
@@ -632,7 +634,7 @@ namespace VirtualMatrixControl
                     int ColIndex = cr.Column;
 
                     MLTile tagInfo = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[nRowIndex, ColIndex].Tag;
-                    if ((Object)this.SelectedWallLayout != null && tagInfo != null)
+                    if ((Object)this.SelectedWallLayout != null && tagInfo != null && monitortag != null)
                     {
                         // Showing an empty camera (Guid.Empty) on the cell index is how the server
                         // is told to empty the tile.
@@ -693,11 +695,12 @@ namespace VirtualMatrixControl
                         newlay.m_nPattern = tagInfo.layoutCameraGroup.m_nPattern;
                         this.wallpanel.m_fpSpreadWall_Sheet1.Cells[this.wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex, this.wallpanel.m_fpSpreadWall_Sheet1.ActiveColumnIndex].Tag = tagInfo;
                     }
+                    else
+                        return;
 
                     MonitorLayoutInfoEx tmpMonitorLayout = new MonitorLayoutInfoEx();
 
                     tmpMonitorLayout.m_nPattern = newlay.m_nPattern;
-                    // tagInfo is read here even when the active cell had no tag.
                     tmpMonitorLayout.m_nMonitorIndex = tagInfo.nSourceIndex;
                     tmpMonitorLayout.m_nMonitorItemType = MONITOR_ITEM_TYPE.MONITOR_LAYOUT;
                     // newlay is a fresh Layout, so the camera array sent holds no cameras and the

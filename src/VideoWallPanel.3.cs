@@ -208,10 +208,9 @@ namespace VirtualMatrixControl
 
                     cTile.nScreenMode = refreshLayout.m_nScreenMode;
                     cTile.layoutCameraGroup.m_nScreenMode = refreshLayout.m_nScreenMode;
-                    // Only the pattern, screen mode and Uuid come from the saved layout; the
-                    // camera list currently on the monitor tile is kept and pushed into the
-                    // reloaded layout.
-                    refreshLayout.m_lstCamGUID = cTile.layoutCameraGroup.m_lstCamGUID;
+                    // The monitor tile takes a copy of the saved layout's cameras, so the stored
+                    // layout is left as it was.
+                    cTile.layoutCameraGroup.m_lstCamGUID = (Guid[])refreshLayout.m_lstCamGUID.Clone();
                     cTile.layoutCameraGroup.Uuid = refreshLayout.Uuid;
 
                     wallpanel.m_fpSpreadWall_Sheet1.Cells[
@@ -556,8 +555,8 @@ namespace VirtualMatrixControl
             FarPoint.Win.Spread.Model.CellRange spanRange = MonitorPanel.m_fpSpreadWall_Sheet1.GetSpanCell(nSelectedRow, nSelectedCol);
             if ((spanRange != null) &&
                 (spanRange.Column <= nSelectedCol) &&
-                (spanRange.ColumnCount >= nSelectedCol) &&
-                (spanRange.Row <= nSelectedRow) && spanRange.RowCount >= nSelectedRow)
+                (spanRange.Column + spanRange.ColumnCount > nSelectedCol) &&
+                (spanRange.Row <= nSelectedRow) && spanRange.Row + spanRange.RowCount > nSelectedRow)
             {
                 bMergedCell = true;
                 nRowStart = spanRange.Row;
@@ -748,8 +747,8 @@ namespace VirtualMatrixControl
                 return;
             }
 
+            MonitorPanel.m_fpSpreadWall_Sheet1.ClearSelection();
             MonitorPanel.m_fpSpreadWall_Sheet1.SetActiveCell(desRow, desCol);
-            // The previous selection is not cleared here, so the new cell is added to it.
             MonitorPanel.m_fpSpreadWall_Sheet1.AddSelection(desRow, desCol, 1, 1);
 
             MLTile selectedTile = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[desRow, desCol].Tag;

@@ -300,9 +300,9 @@ namespace VirtualMatrixControl
                         {
                             if (baseUnit.ChannelType != CHANNEL_TYPE.CAMERA)
                             {
-                                // A non-camera channel stops the whole loop, and the layout
-                                // command after the loop is never sent.
-                                return;
+                                // A non-camera channel stops the loop; the layout command after
+                                // the loop carries the tiles filled so far.
+                                break;
                             }
                             CommonLib.Channels.Camera camera = baseUnit as CommonLib.Channels.Camera;
                             if (camera != null)
@@ -779,7 +779,10 @@ namespace VirtualMatrixControl
             }
 
             MonitorTile MonitorTileI_info = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[NewRow, NewColumn].Tag;
-            // Assumes the target cell holds a MonitorTile. An empty target cell throws here.
+            if (MonitorTileI_info == null)
+            {
+                return;
+            }
             uint nSourceIndex_info = MonitorTileI_info.nSourceIndex;
             string strLabelName_info = MonitorTileI_info.strMLName;
 

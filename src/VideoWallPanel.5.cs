@@ -773,11 +773,11 @@ namespace VirtualMatrixControl
                 foreach (string sEach in asCustomCont)
                 {
                     string[] sItem = sEach.Split(',');
-                    // One malformed entry ends the whole method, so the monitor labels and layout
-                    // below are not set up for this wall.
+                    // An entry without six fields, such as the empty one a trailing separator
+                    // leaves, is skipped.
                     if (sItem.Length != 6)
                     {            
-                        return; // normal case
+                        continue; // normal case
                     }
 
                     int nRow = 0;

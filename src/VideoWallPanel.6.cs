@@ -452,10 +452,9 @@ namespace VirtualMatrixControl
             else
             {
                 WallLayout layout = m_SVMDataCenter.GetConfig(uid) as WallLayout;
-                if (layout != null)
+                if (layout != null && m_Wall != null && layout.m_WallUuid == m_Wall.Uuid)
                 {
-                    // New layouts are appended after the sorted entries, and this check does not
-                    // filter on wall, unlike AddWallLayouts.
+                    // New layouts of this wall are appended after the sorted entries.
                     m_lstWallLayout.Add(layout);
                     m_cbWallItemList.Add(layout.Name);
                 }
@@ -491,10 +490,10 @@ namespace VirtualMatrixControl
             }
             else
             {
-                // New sequences are appended without checking m_WallUuid.
+                // New sequences of this wall are appended.
                 WallSequence config = m_SVMDataCenter.GetConfig(uid) as WallSequence;
 
-                if (config != null)
+                if (config != null && m_Wall != null && config.m_WallUuid == m_Wall.Uuid)
                 {
                     m_lstWallLayoutSeqUID.Add(uid);
                     m_cbWallItemList.Add(config.Name);
@@ -536,7 +535,7 @@ namespace VirtualMatrixControl
             {
                 WallSpot config = m_SVMDataCenter.GetConfig(uid) as WallSpot;
 
-                if (config != null)
+                if (config != null && config.m_WallUuid == m_Wall.Uuid)
                 {
                     m_lstSpot.Add(config);
                     m_cbWallItemList.Add(config.Name);

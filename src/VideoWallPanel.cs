@@ -387,8 +387,7 @@ namespace VirtualMatrixControl
 
                 if (!(m_bOpenInfo))
                 {
-                    // Opening adds 9 pixels plus the info height, but closing subtracts 10, so
-                    // every open and close cycle leaves the monitor panel one pixel shorter.
+                    // Opening adds 9 pixels plus the info height and closing takes them off again.
                     MonitorPanel.Height = MonitorPanel.Height + m_ItemInfo.Height + 9;
                     MonitorPanel.m_fpSpreadWall.Height = MonitorPanel.Height;
                     // Rebuilds the grid after resizing, so the cells are laid out for the new
@@ -405,7 +404,7 @@ namespace VirtualMatrixControl
                 }
                 else
                 {
-                    MonitorPanel.Height = MonitorPanel.Height - m_ItemInfo.Height - 10;
+                    MonitorPanel.Height = MonitorPanel.Height - m_ItemInfo.Height - 9;
                     MonitorPanel.m_fpSpreadWall.Height = MonitorPanel.Height;
                     if (camLayout == null)
                     {

@@ -134,11 +134,10 @@ namespace VirtualMatrixControl
                             }
                             if (ParentID != Guid.Empty && DelID != Guid.Empty)
                             {
-                                // Child configs are deleted only when they belong to the currently
-                                // shown wall; children of other walls are left in the data center.
+                                // Child configs are deleted when they belong to the deleted wall.
                                 if (m_Wall != null)
                                 {
-                                    if (m_Wall.Uuid == ParentID)
+                                    if (EvtObj.m_Uuid == ParentID)
                                         m_SVMDataCenter.DeleteConfig(DelID);
                                 }                            
                             }

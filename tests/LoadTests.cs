@@ -82,13 +82,13 @@ namespace VirtualMatrixControl.Tests
         }
 
         /// <summary>
-        /// Merges come from the "Z,row,col,rowSpan,colSpan,x" entries; other tags are skipped, and
-        /// an entry without six fields ends the parse before the monitors are labelled.
+        /// Merges come from the "Z,row,col,rowSpan,colSpan,x" entries; other tags and entries
+        /// without six fields, as a trailing separator leaves, are skipped; every monitor is labelled.
         /// </summary>
         [Theory]
-        [InlineData("2x3@0@Z,1,1,2,1,0#Q,1,2,2,1,0#Z,1,3,2,1,0", "0,0,2,1;0,2,2,1", true)]
-        [InlineData("2x3@0@Z,1,1,2,1,0#Z,1,2", "0,0,2,1", false)]
-        public void WallPatternMergesZEntriesAndAMalformedEntryEndsIt(string strPattern, string strSpans, bool bLabels)
+        [InlineData("2x3@0@Z,1,1,2,1,0#Q,1,2,2,1,0#Z,1,3,2,1,0", "0,0,2,1;0,2,2,1")]
+        [InlineData("2x3@0@Z,1,1,2,1,0#", "0,0,2,1")]
+        public void WallPatternMergesZEntriesAndSkipsAMalformedOne(string strPattern, string strSpans)
         {
             using (HostForm host = WallHelp.Start(x => x.m_Wall.m_strWallPattern = strPattern))
             {
@@ -97,7 +97,7 @@ namespace VirtualMatrixControl.Tests
                 string strFound = string.Join(";", cells.Select(x => wall.GetSpanCell(x.r, x.c)).Where(x => x != null)
                     .Select(x => string.Format("{0},{1},{2},{3}", x.Row, x.Column, x.RowCount, x.ColumnCount)).Distinct());
                 Assert.Equal(strSpans, strFound);
-                Assert.All(cells, x => Assert.Equal(bLabels, wall.Cells[x.r, x.c].Tag is MonitorTile));
+                Assert.All(cells, x => Assert.IsType<MonitorTile>(wall.Cells[x.r, x.c].Tag));
             }
         }
     }

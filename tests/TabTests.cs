@@ -68,14 +68,17 @@ namespace VirtualMatrixControl.Tests
             {
                 host.m_Manager.SetLayoutPatternBySystemKeyboard(4);
                 Assert.Equal(4, Harness.TileGrid(host).ActiveSheet.RowCount);
+                Harness.Drop(host, 0, 0, Harness.Cameras(STREAM_TYPE.CMD_STREAM_TYPE_MAIN, host.m_arrCamera[3], host.m_arrCamera[2]));
 
                 AnswerOk();
                 Harness.Press(Button(host, "m_btnRefresh"), host);
 
                 Assert.Equal(2, Harness.TileGrid(host).ActiveSheet.RowCount);
                 Assert.Equal(2, Harness.TileGrid(host).ActiveSheet.ColumnCount);
+                Assert.Equal(Harness.CameraText(1), Harness.TileGrid(host).ActiveSheet.Cells[0, 0].Value);
                 Assert.Equal(Harness.CameraText(4), Harness.TileGrid(host).ActiveSheet.Cells[1, 1].Value);
                 Assert.Equal(LAYOUT_PATTERN._2x2, LastShown(host).m_nPattern);
+                Assert.Equal(host.m_arrCamera[0], host.m_Quad.m_lstCamGUID[0]);
             }
         }
 
@@ -148,6 +151,7 @@ namespace VirtualMatrixControl.Tests
                 Harness.Press(Button(host, "m_btnEventClear"), host);
 
                 VmgCameraItem item = Assert.Single(Data<VmgCameraItem>(host, REQ_TYPE.VMG_TILE_CLEAR));
+                Assert.Equal(Harness.Part<uint>(host, "m_nSeqId") - 1, Harness.Sent(host, REQ_TYPE.VMG_TILE_CLEAR)[0].m_nSeqID);
                 Assert.Equal(3u, item.m_CameraItem.m_nTileIndex);
                 Assert.Equal(host.m_arrCamera[2], item.m_CameraItem.m_CameraUuid);
                 Assert.Equal(host.m_Morning.Uuid, item.m_WallLayoutUuid);

@@ -96,6 +96,13 @@ namespace VirtualMatrixControl.Tests
                 AssertMode(host, WALLMODE.WALL_STOP, Guid.Empty);
                 Assert.Equal(nSent + 2, Harness.Sent(host, REQ_TYPE.VMG_WALLLAYOUT_SHOW).Count);
                 Assert.Null(Warning(host));
+
+                // The second press comes before the gateway's wall mode event.
+                Harness.Raise(Tab(host).m_btnExcuteWallMode, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                Execute(host);
+                Assert.Null(Warning(host));
+                Assert.Equal(nSent + 4, Harness.Sent(host, REQ_TYPE.VMG_WALLLAYOUT_SHOW).Count);
+                AssertMode(host, WALLMODE.WALL_STOP, Guid.Empty);
             }
         }
 

@@ -200,6 +200,9 @@ namespace VirtualMatrixControl.Tests
 
                 WallHelp.Event(host, EVENT_TYPE.SVMLIB_ADD_OBJECT, nLib, uuid, NewItem(nMenu, host, uuid, "Zulu", host.m_UserGroup));
                 WallHelp.Event(host, EVENT_TYPE.SVMLIB_ADD_OBJECT, nLib, foreign, NewItem(nMenu, host, foreign, "Foreign", Guid.NewGuid()));
+                WallConfig otherWall = (WallConfig)NewItem(nMenu, host, Guid.NewGuid(), "Other wall", host.m_UserGroup);
+                otherWall.m_WallUuid = Guid.NewGuid();
+                WallHelp.Event(host, EVENT_TYPE.SVMLIB_ADD_OBJECT, nLib, otherWall.Uuid, otherWall);
                 Assert.Equal(arrBefore.Concat(new[] { "Zulu" }), WallHelp.Items(host, "m_cbWallItemList"));
                 Assert.Null(WallHelp.Svm(host).GetConfig(foreign));
 
@@ -220,11 +223,25 @@ namespace VirtualMatrixControl.Tests
         [Fact]
         public void WallAndVmgEventsOfThisGroupAreFollowed()
         {
-            using (HostForm host = Harness.Start())
+            VideoWall dock = null;
+            WallLayout dockLayout = null;
+            using (HostForm host = WallHelp.Start(x =>
+            {
+                dock = WallHelp.NewWall(x, "Dock", 1, 1, x.m_UserGroup);
+                dockLayout = new WallLayout { Uuid = Guid.NewGuid(), Name = "Dock layout", m_WallUuid = dock.Uuid, m_UserGroupUuid = x.m_UserGroup };
+                x.m_Gateway.Add(dock);
+                x.m_Gateway.Add(dockLayout);
+            }))
             {
                 CustomComboBoxEx walls = WallHelp.Combo(host, "m_cbWallDeviceList");
                 SheetView grid = WallHelp.WallSheet(host);
                 DataCenter svm = WallHelp.Svm(host);
+
+                // Another wall goes with its own items only.
+                WallHelp.Event(host, EVENT_TYPE.SVMLIB_DELETE_OBJECT, SUB_EVENT_TYPE.SVMLIB_WALL, dock.Uuid);
+                Assert.Equal(new[] { "Wall 1" }, WallHelp.Items(host, "m_cbWallDeviceList"));
+                Assert.Null(svm.GetConfig(dockLayout.Uuid));
+                Assert.NotNull(svm.GetConfig(host.m_Morning.Uuid));
 
                 // The shown wall goes with its items.
                 WallHelp.Event(host, EVENT_TYPE.SVMLIB_DELETE_OBJECT, SUB_EVENT_TYPE.SVMLIB_WALL, host.m_Wall.Uuid);
