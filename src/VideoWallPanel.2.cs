@@ -30,10 +30,10 @@ namespace VirtualMatrixControl
 
             if (m_cbWallMeunList.SelectedIndex == WALLLAYOUT_INDEX)
             {
-                WallLayout wall = GetSelectedWallLayout();
+                WallLayout wallLayout = GetSelectedWallLayout();
                 WallInfo wallinfo = null;
 
-                if (wall == null)
+                if (wallLayout == null)
                     return;
                 
                 // Status entries are keyed by their own Guid, not by wall. So the entry for this
@@ -41,11 +41,11 @@ namespace VirtualMatrixControl
                 // scan.
                 lock (m_WallStatusDicLock)
                 {
-                    foreach (KeyValuePair<Guid, WallInfo> var in m_WallStatusDic)
+                    foreach (KeyValuePair<Guid, WallInfo> entry in m_WallStatusDic)
                     {
-                        if (wall.m_WallUuid == var.Value.m_WallUuid)
+                        if (wallLayout.m_WallUuid == entry.Value.m_WallUuid)
                         {
-                            wallinfo = var.Value;
+                            wallinfo = entry.Value;
                             break;
                         }
                     }
@@ -60,21 +60,21 @@ namespace VirtualMatrixControl
                 // before the server is told to switch. The local status is then set to match.
                 if (wallinfo.m_nWallMode == WALLMODE.WALL_STOP)
                 {
-                    if ((Object)wall != null)
+                    if (wallLayout != null)
                     {
-                        SelectedWallLayout = wall;
-                        this.m_WallLayoutMenuTab.LastWallModeName = wall.Name;
+                        SelectedWallLayout = wallLayout;
+                        this.m_WallLayoutMenuTab.LastWallModeName = wallLayout.Name;
 
-                        wallpanel.SetWallLayoutPattern(m_Wall, m_Wall.m_nWallType, wall);
+                        wallpanel.SetWallLayoutPattern(m_Wall, m_Wall.m_nWallType, wallLayout);
 
-                        this.m_WallLayoutMenuTab.strText = String.Format("{0} : {1}", CommonLib.Language.GetInstance().GetText("IDS_CMS_LAST_WL"), wall.Name);
+                        this.m_WallLayoutMenuTab.strText = String.Format("{0} : {1}", CommonLib.Language.GetInstance().GetText("IDS_CMS_LAST_WL"), wallLayout.Name);
 
                         // The local mode is updated right after the command is sent, without
                         // waiting for a reply. A later status push from the server may overwrite
                         // it.
-                        SetWallMode(m_Wall.ParentUuid, m_Wall.Uuid, WALLMODE.ADVANCED_WALL_LAYOUT, wall.Uuid);
+                        SetWallMode(m_Wall.ParentUuid, m_Wall.Uuid, WALLMODE.ADVANCED_WALL_LAYOUT, wallLayout.Uuid);
                         wallinfo.m_nWallMode = WALLMODE.ADVANCED_WALL_LAYOUT;
-                        wallinfo.m_WallItemUuid = wall.Uuid;
+                        wallinfo.m_WallItemUuid = wallLayout.Uuid;
                         UpdateWallInfo(wallinfo);
                         ChangeImage(PLAY_INDEX);
                     }
@@ -85,7 +85,7 @@ namespace VirtualMatrixControl
                     {
                         // Only the layout that is currently running may stop the wall. Another
                         // layout while one runs gets the "another wall mode" message.
-                        if ((Guid)wallinfo.m_WallItemUuid == wall.Uuid)
+                        if (wallinfo.m_WallItemUuid == wallLayout.Uuid)
                         {
                             SetWallMode(m_Wall.ParentUuid, m_Wall.Uuid, WALLMODE.WALL_STOP, Guid.Empty);
                             wallinfo.m_nWallMode = WALLMODE.WALL_STOP;
@@ -142,8 +142,7 @@ namespace VirtualMatrixControl
                 // WallSequence.
                 if (WallSeqID != Guid.Empty)
                 {
-                    BaseConfig tmpUnit =(CommonLib.Channels.BaseConfig)m_SVMDataCenter.GetConfig(WallSeqID);
-                    WallSeqTmp = tmpUnit as WallSequence; 
+                    WallSeqTmp = m_SVMDataCenter.GetConfig(WallSeqID) as WallSequence;
                 }
 
                 if (WallSeqTmp == null)
@@ -151,11 +150,11 @@ namespace VirtualMatrixControl
 
                 lock (this.m_WallStatusDicLock)
                 {
-                    foreach (KeyValuePair<Guid, WallInfo> var in this.m_WallStatusDic)
+                    foreach (KeyValuePair<Guid, WallInfo> entry in this.m_WallStatusDic)
                     {
-                        if (WallSeqTmp.m_WallUuid == var.Value.m_WallUuid)
+                        if (WallSeqTmp.m_WallUuid == entry.Value.m_WallUuid)
                         {
-                            wallinfo = var.Value;
+                            wallinfo = entry.Value;
                             break;
                         }
                     }
@@ -168,7 +167,7 @@ namespace VirtualMatrixControl
                 // to stop. A different sequence is refused.
                 if (wallinfo.m_nWallMode == WALLMODE.WALL_SEQUENCE)
                 {
-                    uid = (Guid)wallinfo.m_WallItemUuid;
+                    uid = wallinfo.m_WallItemUuid;
 
                     if (WallSeqID == uid)
                     {
@@ -235,14 +234,14 @@ namespace VirtualMatrixControl
 
                     lock (this.m_WallStatusDicLock)
                     {
-                        foreach (KeyValuePair<Guid, WallInfo> var in this.m_WallStatusDic)
+                        foreach (KeyValuePair<Guid, WallInfo> entry in this.m_WallStatusDic)
                         {
-                            if (deviceId == var.Value.m_WallUuid)
+                            if (deviceId == entry.Value.m_WallUuid)
                             {
-                                wallinfo = var.Value;
+                                wallinfo = entry.Value;
                                 // uid is the item the wall is currently running. It is compared
                                 // below to decide between toggle and refuse.
-                                uid = (Guid)var.Value.m_WallItemUuid;
+                                uid = entry.Value.m_WallItemUuid;
                                 break;
                             }
                         }
@@ -292,10 +291,8 @@ namespace VirtualMatrixControl
                                     else if (wallinfo.m_nWallMode == WALLMODE.TILE_SPOT)
                                         strText = CommonLib.Language.GetInstance().GetText("IDS_CMS_TILE_SPOT");
 
-                                    string msgText = "";
-                                    msgText = String.Format("{0}\r\n[{1}]", CommonLib.Language.GetInstance().GetText("IDS_CMS_ANOTHER_WALLMODE"), strText);
+                                    ShowMessage(String.Format("{0}\r\n[{1}]", CommonLib.Language.GetInstance().GetText("IDS_CMS_ANOTHER_WALLMODE"), strText));
 
-                                    ShowMessage(msgText);
                                 }
                             }
                         }
@@ -584,8 +581,7 @@ namespace VirtualMatrixControl
 
             if ((monitortag != null) && (this.SelectedWallLayout != null))
             {
-                WallLayout wallLayout = this.SelectedWallLayout;
-                RequestObj ReqObj = MatrixCommand.MonitorLayoutEventClear(this.m_Wall.ParentUuid, m_nSeqId++, this.m_Wall.Uuid, wallLayout.Uuid, monitortag.nWallMonitorIndex, monitortag.nLayoutItemUID);
+                RequestObj ReqObj = MatrixCommand.MonitorLayoutEventClear(this.m_Wall.ParentUuid, m_nSeqId++, this.m_Wall.Uuid, this.SelectedWallLayout.Uuid, monitortag.nWallMonitorIndex, monitortag.nLayoutItemUID);
                 Del_Request(ref ReqObj);
             }
         }
@@ -634,7 +630,7 @@ namespace VirtualMatrixControl
                     int ColIndex = cr.Column;
 
                     MLTile tagInfo = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[nRowIndex, ColIndex].Tag;
-                    if ((Object)this.SelectedWallLayout != null && tagInfo != null && monitortag != null)
+                    if (this.SelectedWallLayout != null && tagInfo != null && monitortag != null)
                     {
                         // Showing an empty camera (Guid.Empty) on the cell index is how the server
                         // is told to empty the tile.

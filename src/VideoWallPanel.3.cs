@@ -37,9 +37,9 @@ namespace VirtualMatrixControl
 
             //이전의 카메라들을 먼저 가져옴
             uint nLastIndex = 1;
-            // Patterns below 12 and from 21 up are treated as plain grids; nCellIndex is 1-based, so
-            // index - 1 is checked against the camera array before it is used as a position.
-            if((int)MonitorLayout.m_nPattern < 12 || (int)MonitorLayout.m_nPattern >= 21)
+            // Patterns below PATTERN_3 and from PATTERN_4_1 up are treated as plain grids; nCellIndex is
+            // 1-based, so index - 1 is checked against the camera array before it is used as a position.
+            if(MonitorLayout.m_nPattern < LAYOUT_PATTERN.PATTERN_3 || MonitorLayout.m_nPattern >= LAYOUT_PATTERN.PATTERN_4_1)
             {
                 for(int _i=0;_i < MonitorPanel.nMLRow; _i++)
                 {
@@ -57,15 +57,14 @@ namespace VirtualMatrixControl
                     }
                 }
             }
-            else if((int) MonitorLayout.m_nPattern >= 12 && MonitorLayout.m_nPattern != LAYOUT_PATTERN.PH22)
+            else if(MonitorLayout.m_nPattern >= LAYOUT_PATTERN.PATTERN_3 && MonitorLayout.m_nPattern != LAYOUT_PATTERN.PH22)
             {
-                int g_nMergedRow = MonitorPanel.g_nMergedRow;
-                int g_nMergedCol = MonitorPanel.g_nMergedCol;
-                int g_nMergedRowSpan = MonitorPanel.g_nMergedRowSpan;
-                int g_nMergedColSpan = MonitorPanel.g_nMergedColSpan;
+                int nMergedRow = MonitorPanel.g_nMergedRow;
+                int nMergedCol = MonitorPanel.g_nMergedCol;
+                int nMergedRowSpan = MonitorPanel.g_nMergedRowSpan;
+                int nMergedColSpan = MonitorPanel.g_nMergedColSpan;
                 
-                MLTile tile = new MLTile();
-                tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[g_nMergedRow - 1, g_nMergedCol - 1].Tag;
+                MLTile tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[nMergedRow - 1, nMergedCol - 1].Tag;
                 if (tile != null) MonitorLayout.m_lstCamGUID[0] = tile.nCamUID;
 
                 for (int _i=0;_i<MonitorPanel.nMLRow; _i++)
@@ -76,8 +75,8 @@ namespace VirtualMatrixControl
 
                         // This is true when the cell lies outside the merged block's row range or
                         // its column range.
-                        if ( (_i < (g_nMergedRow - 1) || _i > (g_nMergedRow - 1 + g_nMergedRowSpan - 1)) ||
-                                (_j < (g_nMergedCol - 1) || _j > (g_nMergedCol - 1 + g_nMergedColSpan - 1)))
+                        if ( (_i < (nMergedRow - 1) || _i > (nMergedRow - 1 + nMergedRowSpan - 1)) ||
+                                (_j < (nMergedCol - 1) || _j > (nMergedCol - 1 + nMergedColSpan - 1)))
                         {
                             nLastIndex++;
                             if (tile != null) MonitorLayout.m_lstCamGUID[nLastIndex - 1] = tile.nCamUID;
@@ -87,13 +86,8 @@ namespace VirtualMatrixControl
             }
             else if(MonitorLayout.m_nPattern == LAYOUT_PATTERN.PH22)
             {
-                int g_nMergedRow = MonitorPanel.g_nMergedRow;
-                int g_nMergedCol = MonitorPanel.g_nMergedCol;
-                int g_nMergedRowSpan = MonitorPanel.g_nMergedRowSpan;
-                int g_nMergedColSpan = MonitorPanel.g_nMergedColSpan;
+                MLTile tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[0, 0].Tag;
 
-                MLTile tile = new MLTile();
-                tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[0, 0].Tag;
                 if (tile != null) MonitorLayout.m_lstCamGUID[0] = tile.nCamUID;
                 tile = (MLTile)MonitorPanel.m_fpSpreadWall.ActiveSheet.Cells[0, 2].Tag;
                 if (tile != null) MonitorLayout.m_lstCamGUID[1] = tile.nCamUID;
@@ -148,16 +142,14 @@ namespace VirtualMatrixControl
 
         public void AddMonitorLayout(Layout monitorLayout)
         {
-            List<BaseObj> lstUids = new List<BaseObj>();
-            Layout layout = monitorLayout;
             // An empty Uuid on an Add request makes the server treat this as a new layout rather
             // than an overwrite of the one it was copied from.
-            layout.Uuid = System.Guid.Empty;
+            monitorLayout.Uuid = System.Guid.Empty;
 
             RequestObj reqObject = new RequestObj();
             reqObject.m_nCommand = REQ_TYPE.Add;
             reqObject.m_nSubCommand = SUB_REQ_TYPE.SVM;
-            reqObject.m_lstData.Add(layout);
+            reqObject.m_lstData.Add(monitorLayout);
 
             Del_Request(ref reqObject);
         }
@@ -201,7 +193,7 @@ namespace VirtualMatrixControl
                 Layout refreshLayout = config as Layout;
                 if (refreshLayout != null)
                 {
-                    MonitorTile cTile = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex, wallpanel.m_fpSpreadWall_Sheet1.ActiveColumnIndex].Tag as MonitorTile;
+                    MonitorTile cTile = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex, wallpanel.m_fpSpreadWall_Sheet1.ActiveColumnIndex].Tag;
 
                     cTile.layoutCameraGroup.m_nPattern = refreshLayout.m_nPattern;
                     cTile.nLayoutPattern = refreshLayout.m_nPattern;
@@ -303,12 +295,12 @@ namespace VirtualMatrixControl
             WALLMODE nWallMode = GetCurrentWallMode();
             // The show-layout request is sent only in the default wall mode and only when the
             // active wall cell holds a monitor tile.
-            MonitorTile tag = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex, wallpanel.m_fpSpreadWall_Sheet1.ActiveColumnIndex].Tag;
-            if (tag != null && nWallMode == WALLMODE.DEFAULT)
+            MonitorTile monitorTile = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex, wallpanel.m_fpSpreadWall_Sheet1.ActiveColumnIndex].Tag;
+            if (monitorTile != null && nWallMode == WALLMODE.DEFAULT)
             {
                 // m_nSeqId is post-incremented, so every request sent from this panel gets a new
                 // sequence id.
-                RequestObj reqObj = MatrixCommand.ShowMonitorLayout(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid, Guid.Empty, tag.nSourceIndex, layout.Uuid);
+                RequestObj reqObj = MatrixCommand.ShowMonitorLayout(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid, Guid.Empty, monitorTile.nSourceIndex, layout.Uuid);
                 Del_Request(ref reqObj);
             }
         }
@@ -339,7 +331,7 @@ namespace VirtualMatrixControl
 
             // Cell indexes are 1-based and run row-major. With nMLCol = 3, the 4th camera goes to
             // row 1, column 0 and gets index 4.
-            uint nCellIndex = (uint)1;
+            uint nCellIndex = 1;
 
             for (int _n = 0; _n < layout.m_lstCamGUID.Length; _n++)
             {
@@ -416,13 +408,13 @@ namespace VirtualMatrixControl
 
             if (CellClickEventHandler != null)
             {
-                Guid index = Guid.Empty;
+                Guid camUID = Guid.Empty;
 
                 if(selectedTile != null)
                 {
-                    index = selectedTile.nCamUID;
+                    camUID = selectedTile.nCamUID;
                 }
-                CellClickEventHandler(index, new EventArgs());
+                CellClickEventHandler(camUID, new EventArgs());
             }
 
             if (selectedTile != null)
@@ -468,9 +460,7 @@ namespace VirtualMatrixControl
             // If no cell was matched, GetSelection(0) still decides what is selected next.
             CellRange cell = wallpanel.m_fpSpreadWall_Sheet1.GetSelection(0);
             if (cell == null) return;
-            int nRow = cell.Row;
-            int nCol = cell.Column;
-            SelectMonitorLayout(nRow, nCol);
+            SelectMonitorLayout(cell.Row, cell.Column);
         }
 
         public void SelectNextWallMonitor()
@@ -755,13 +745,13 @@ namespace VirtualMatrixControl
 
             if (CellClickEventHandler != null)
             {
-                Guid index = Guid.Empty;
+                Guid camUID = Guid.Empty;
 
                 if(selectedTile != null)
                 {
-                    index = selectedTile.nCamUID;
+                    camUID = selectedTile.nCamUID;
                 }
-                CellClickEventHandler(index, new EventArgs());
+                CellClickEventHandler(camUID, new EventArgs());
             }
 
             if (selectedTile != null)
@@ -822,7 +812,7 @@ namespace VirtualMatrixControl
 
                                     // A key-frame stream marks the tile as playback; this later
                                     // decides which stream type is closed or reopened.
-                                    newTile.bPlayback = mediaReq.m_nStreamType == STREAM_TYPE.SS_KEYFRAME ? true : false;
+                                    newTile.bPlayback = mediaReq.m_nStreamType == STREAM_TYPE.SS_KEYFRAME;
                                 }
                             }
 
@@ -880,9 +870,8 @@ namespace VirtualMatrixControl
                             {
                                 // A cell without a tile gets a 1-based row-major index. For
                                 // example, with 4 columns, row 1, column 2 gives 4 * 1 + 3 = 7.
-                                uint curSelectedIndex = (uint)(MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount * nRow + (nCol + 1));
+                                newTile.nCellIndex = (uint)(MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount * nRow + (nCol + 1));
 
-                                newTile.nCellIndex = curSelectedIndex;
                                 cIndex = newTile.nCellIndex;
 
                                 uint nReleaseIndex = 0;

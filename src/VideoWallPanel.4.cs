@@ -19,8 +19,8 @@ namespace VirtualMatrixControl
         public void ShowCamera(RequestObj ReqObj)
         {
             Point pos = MonitorPanel.m_fpSpreadWall.PointToClient(Cursor.Position);
-            info = MonitorPanel.m_fpSpreadWall.HitTest(pos.X, pos.Y);
-            if (info == null)
+            m_MonitorHitInfo = MonitorPanel.m_fpSpreadWall.HitTest(pos.X, pos.Y);
+            if (m_MonitorHitInfo == null)
             {
                 return;
             }
@@ -35,8 +35,8 @@ namespace VirtualMatrixControl
             if (SelectedMonitorLayout != null && monitorTile != null && monitorTile.strItemInfo != "Unassigned" && monitorTile.nLayoutItemUID == SelectedMonitorLayout.Uuid)
             {
 
-                int row = info.ViewportInfo.Row;
-                int column = info.ViewportInfo.Column;
+                int row = m_MonitorHitInfo.ViewportInfo.Row;
+                int column = m_MonitorHitInfo.ViewportInfo.Column;
                 if (ReqObj.m_lstData.Count == 0)
                 {
                     return;
@@ -68,7 +68,7 @@ namespace VirtualMatrixControl
                             mlTile.nMediaUID = mreq.m_nMediaID;
                             // The playback flag decides later whether this tile is closed with a
                             // live or a playback command.
-                            mlTile.bPlayback = mreq.m_nStreamType == STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK ? true : false;
+                            mlTile.bPlayback = mreq.m_nStreamType == STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK;
                         }
                     }
                     BaseUnit devcie = m_DataCenter.GetChannel(GetParentUID(mreq.Uuid));
@@ -90,13 +90,13 @@ namespace VirtualMatrixControl
 
                         if (mltileInfo.nCamUID == Guid.Empty)
                         {
-                            MLTile mltile = RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
+                            MLTile removedTile = RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
                             // A nonzero cell index means the camera was already shown on another
                             // tile, so that tile is sent an empty show command to clear it before
                             // the camera opens here.
-                            if (mltile != null && mltile.nCellIndex != 0)
+                            if (removedTile != null && removedTile.nCellIndex != 0)
                             {
-                                ReqSVMMediaClose(mltile.bPlayback, monitorTile.nWallMonitorIndex, mltile.nCellIndex, mltile.nMediaUID);
+                                ReqSVMMediaClose(removedTile.bPlayback, monitorTile.nWallMonitorIndex, removedTile.nCellIndex, removedTile.nMediaUID);
                             }
                         }
                         else
@@ -105,19 +105,19 @@ namespace VirtualMatrixControl
                             // shown elsewhere, that other tile takes over the target's old tile,
                             // and its index moves with it, so the old camera is reopened where the
                             // dropped one used to be.
-                            MLTile mltile = SwicthTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID, mltileInfo);
-                            if (mltile != null)
+                            MLTile switchedTile = SwicthTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID, mltileInfo);
+                            if (switchedTile != null)
                             {
                                 MediaReq mreqSwitch = new MediaReq();
-                                mreqSwitch.Uuid = mltile.nCamUID;
-                                mreqSwitch.m_nMediaID = mltile.nMediaUID;
+                                mreqSwitch.Uuid = switchedTile.nCamUID;
+                                mreqSwitch.m_nMediaID = switchedTile.nMediaUID;
                                 // A tile is either playback or live, so any stream that is not
                                 // playback is reopened on the main stream.
-                                mreqSwitch.m_nStreamType = mltile.bPlayback == true ? STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK : STREAM_TYPE.CMD_STREAM_TYPE_MAIN;
+                                mreqSwitch.m_nStreamType = switchedTile.bPlayback ? STREAM_TYPE.CMD_STREAM_TYPE_PLAYBACK : STREAM_TYPE.CMD_STREAM_TYPE_MAIN;
 
                                 // The switched camera's UID is passed so the command names that
                                 // camera and its parent, not the dragged one.
-                                ReqSVMMediaOpen(mreqSwitch, monitorTile.nWallMonitorIndex, mltile.nCellIndex, mltile.nCamUID);
+                                ReqSVMMediaOpen(mreqSwitch, monitorTile.nWallMonitorIndex, switchedTile.nCellIndex, switchedTile.nCamUID);
                             }
                         }
                     }
@@ -128,12 +128,11 @@ namespace VirtualMatrixControl
                         // produced here and is treated elsewhere as "no tile".
                         cellIndex = (uint)(MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount * row + (column + 1));
                         mlTile.nCellIndex = cellIndex;
-                        cellIndex = mlTile.nCellIndex;  // Replay Cell index copy.
 
-                        MLTile mltile = RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
-                        if (mltile != null && mltile.nCellIndex != 0)
+                        MLTile removedTile = RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
+                        if (removedTile != null && removedTile.nCellIndex != 0)
                         {
-                            ReqSVMMediaClose(mltile.bPlayback, monitorTile.nWallMonitorIndex, mltile.nCellIndex, mltile.nMediaUID);
+                            ReqSVMMediaClose(removedTile.bPlayback, monitorTile.nWallMonitorIndex, removedTile.nCellIndex, removedTile.nMediaUID);
                         }
                     }
                     SetMLTileText(row, column, mlTile);
@@ -275,8 +274,8 @@ namespace VirtualMatrixControl
         public void SetDragedItem(RequestObj ReqObj)
         {
             Point pos = MonitorPanel.m_fpSpreadWall.PointToClient(Cursor.Position);
-            info = MonitorPanel.m_fpSpreadWall.HitTest(pos.X, pos.Y);
-            if (info == null)
+            m_MonitorHitInfo = MonitorPanel.m_fpSpreadWall.HitTest(pos.X, pos.Y);
+            if (m_MonitorHitInfo == null)
             {
                 return;
             }
@@ -285,8 +284,8 @@ namespace VirtualMatrixControl
 
             if (SelectedMonitorLayout != null && monitorTile != null && monitorTile.strItemInfo != "Unassigned" && monitorTile.nLayoutItemUID == SelectedMonitorLayout.Uuid)
             {
-                int row = info.ViewportInfo.Row;
-                int column = info.ViewportInfo.Column;
+                int row = m_MonitorHitInfo.ViewportInfo.Row;
+                int column = m_MonitorHitInfo.ViewportInfo.Column;
 
                 // A non-MediaReq item is skipped and does not take up a tile.
                 for (int i = 0; i < ReqObj.m_lstData.Count; i++)
@@ -335,19 +334,19 @@ namespace VirtualMatrixControl
 
                             if (mltileInfo.nCamUID == Guid.Empty)
                             {
-                                MLTile mltile = RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
+                                RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
                             }
                             else
                             {
-                                MLTile mltile = SwicthTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID, mltileInfo);
+                                SwicthTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID, mltileInfo);
                             }
                         }
                         else
                         {
-                            uint cellIndex = (uint)(MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount * row + (column + 1));
-                            mlTile.nCellIndex = cellIndex;
+                            mlTile.nCellIndex = (uint)(MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount * row + (column + 1));
 
-                            MLTile mltile = RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
+                            RemoveExistTile(
+MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
                         }
                         SetMLTileText(row, column, mlTile);
 
@@ -429,8 +428,7 @@ namespace VirtualMatrixControl
             }
             else if (e.Data.GetDataPresent(typeof(Layout)))
             {
-                Layout conLayout = (Layout)e.Data.GetData(typeof(Layout));
-                SetConsoleLayout(conLayout);
+                SetConsoleLayout((Layout)e.Data.GetData(typeof(Layout)));
             }
         }
 
@@ -487,11 +485,11 @@ namespace VirtualMatrixControl
         /// there. Returns null if the camera is not found. The caller's own tile is then
         /// overwritten with the new camera. Only the first match is changed.
         /// </summary>
-        public MLTile SwicthTile(int row, int column, Guid nCamUID, MLTile mltile)
+        public MLTile SwicthTile(int rowCount, int columnCount, Guid nCamUID, MLTile mltile)
         {
-            for (int i = 0; i < row; i++)
+            for (int i = 0; i < rowCount; i++)
             {
-                for (int y = 0; y < column; y++)
+                for (int y = 0; y < columnCount; y++)
                 {
                     MLTile mltileInfo = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[i, y].Tag;
                     if (mltileInfo != null && mltileInfo.nCamUID == nCamUID)
@@ -511,11 +509,11 @@ namespace VirtualMatrixControl
         /// returned so the caller can close its media. Returns null if the camera is not found, and
         /// also searches for Guid.Empty when no camera was resolved.
         /// </summary>
-        public MLTile RemoveExistTile(int row, int column, Guid nCamUID)
+        public MLTile RemoveExistTile(int rowCount, int columnCount, Guid nCamUID)
         {
-            for (int i = 0; i < row; i++)
+            for (int i = 0; i < rowCount; i++)
             {
-                for (int y = 0; y < column; y++)
+                for (int y = 0; y < columnCount; y++)
                 {
                     MLTile mltileInfo = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[i, y].Tag;
                     if (mltileInfo != null && mltileInfo.nCamUID == nCamUID)
@@ -532,11 +530,11 @@ namespace VirtualMatrixControl
         /// <summary>
         /// Marks every tile showing nCamUID as live, not only the first.
         /// </summary>
-        public void ChangeTilePlaybackStatus(int row, int column, Guid nCamUID)
+        public void ChangeTilePlaybackStatus(int rowCount, int columnCount, Guid nCamUID)
         {
-            for (int i = 0; i < row; i++)
+            for (int i = 0; i < rowCount; i++)
             {
-                for (int y = 0; y < column; y++)
+                for (int y = 0; y < columnCount; y++)
                 {
                     MLTile mltileInfo = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[i, y].Tag;
                     if (mltileInfo != null && mltileInfo.nCamUID == nCamUID)
@@ -569,8 +567,7 @@ namespace VirtualMatrixControl
                     MonitorTile monitorTile = wallpanel.m_fpSpreadWall_Sheet1.Cells[i, y].Tag as MonitorTile;
                     if (monitorTile != null)
                     {
-                        BaseConfig currentBaseConfig = m_DataCenter.GetConfig(monitorTile.nLayoutItemUID);
-                        Layout layout = currentBaseConfig as Layout;
+                        Layout layout = m_DataCenter.GetConfig(monitorTile.nLayoutItemUID) as Layout;
                         if (layout == null)
                         {
                             layout = m_SVMDataCenter.GetConfig(monitorTile.nLayoutItemUID) as Layout;
@@ -652,14 +649,14 @@ namespace VirtualMatrixControl
         }
         private void m_fpSpreadWall_MouseMove(object sender, MouseEventArgs e)
         {
-            FarPoint.Win.Spread.HitTestInformation gLayinfo = null;
+            FarPoint.Win.Spread.HitTestInformation hitInfo = null;
             int x;
             int y;
 
             Point pos = wallpanel.m_fpSpreadWall.PointToClient(Cursor.Position);
             x = pos.X;
             y = wallpanel.m_fpSpreadWall.PointToClient(Cursor.Position).Y;
-            gLayinfo = wallpanel.m_fpSpreadWall.HitTest(x, y);
+            hitInfo = wallpanel.m_fpSpreadWall.HitTest(x, y);
 
             int nViewortRow = wallpanel.m_fpSpreadWall.GetActiveRowViewportIndex();
             int nViewortCol = wallpanel.m_fpSpreadWall.GetActiveColumnViewportIndex();
@@ -674,7 +671,7 @@ namespace VirtualMatrixControl
             {
                 return;
             }
-            if (gLayinfo == null)
+            if (hitInfo == null)
             {
                 return;
             }

@@ -23,26 +23,26 @@ namespace VirtualMatrixControl
 
             // The wall sheet's cell Tag carries the MonitorTile, so a cell that was never
             // initialised yields null and nothing is sent.
-            MonitorTile obj = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[nRow, nCol].Tag;
+            MonitorTile tile = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[nRow, nCol].Tag;
 
-            if (obj != null)
+            if (tile != null)
             {
                 // Looked up only in the SVM data center; a null result here means the group layout
                 // has no stored Layout and is treated as unsaved.
-                CommonLib.Channels.Layout lo = m_SVMDataCenter.GetConfig(obj.nLayoutItemUID) as Layout;
+                CommonLib.Channels.Layout lo = m_SVMDataCenter.GetConfig(tile.nLayoutItemUID) as Layout;
 
                 // For a group layout, the camera GUIDs held in the tile itself are sent as an
                 // ad-hoc layout instead of a stored layout id.
-                if (obj.nLayoutType == LAYOUT_TYPE.GROUP_LAYOUT)
+                if (tile.nLayoutType == LAYOUT_TYPE.GROUP_LAYOUT)
                 {
                     MonitorLayoutInfoEx lotemp = new MonitorLayoutInfoEx();
-                    lotemp.m_nPattern = (LAYOUT_PATTERN)obj.nLayoutPattern;
-                    lotemp.m_nMonitorIndex = obj.nWallMonitorIndex;
+                    lotemp.m_nPattern = tile.nLayoutPattern;
+                    lotemp.m_nMonitorIndex = tile.nWallMonitorIndex;
                     lotemp.m_nMonitorItemType = MONITOR_ITEM_TYPE.LAYOUT;
                     // The array is sized to the maximum tile count; CopyTo throws if the tile's
                     // camera list holds more than MAX_SCREEN_TILE_NUM entries.
                     lotemp.m_arrCamUUID = new Guid[DEF_VALUE.MAX_SCREEN_TILE_NUM];
-                    obj.layoutCameraGroup.m_lstCamGUID.CopyTo(lotemp.m_arrCamUUID, 0);
+                    tile.layoutCameraGroup.m_lstCamGUID.CopyTo(lotemp.m_arrCamUUID, 0);
 
                     // An unsaved group layout is handled completely here and returns, so the
                     // id-based command further down is never also sent for it.
@@ -71,7 +71,7 @@ namespace VirtualMatrixControl
                     {
                         // A stored layout is sent by monitor index, item type and layout id rather
                         // than by its camera list.
-                        RequestObj channel_msg = MatrixCommand.ShowMonitorLayout(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid, obj.nWallMonitorIndex, obj.nItemType, obj.nLayoutItemUID);
+                        RequestObj channel_msg = MatrixCommand.ShowMonitorLayout(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid, tile.nWallMonitorIndex, tile.nItemType, tile.nLayoutItemUID);
                         Del_Request(ref channel_msg);
                     }
                 }
@@ -158,7 +158,7 @@ namespace VirtualMatrixControl
             gFirst_cursorPositionY = wallpanel.m_fpSpreadWall.PointToClient(Cursor.Position).Y;
             int gvpRowIndex = wallpanel.m_fpSpreadWall.GetActiveRowViewportIndex();
             int gvpColumnIndex = wallpanel.m_fpSpreadWall.GetActiveColumnViewportIndex();
-            gcellChange = wallpanel.m_fpSpreadWall.GetCellFromPixel(gvpRowIndex, gvpColumnIndex, e.X, e.Y);
+            gMouseDownCell = wallpanel.m_fpSpreadWall.GetCellFromPixel(gvpRowIndex, gvpColumnIndex, e.X, e.Y);
 
             FarPoint.Win.Spread.HitTestInformation hitTestInfo = wallpanel.m_fpSpreadWall.HitTest(gFirst_cursorPositionX, gFirst_cursorPositionY);
 
@@ -167,10 +167,10 @@ namespace VirtualMatrixControl
 
             // A click outside the cell area gives -1, and the span lookup below must not see a
             // negative index.
-            if (gcellChange.Row == -1 || gcellChange.Column == -1)
+            if (gMouseDownCell.Row == -1 || gMouseDownCell.Column == -1)
                 return;
 
-            CellRange cellrange = cellRange(gcellChange.Row, gcellChange.Column);
+            CellRange cellrange = cellRange(gMouseDownCell.Row, gMouseDownCell.Column);
 
             if (cellrange != null)
             {
@@ -182,8 +182,8 @@ namespace VirtualMatrixControl
             }
             else
             {
-                int iRow = gcellChange.Row;
-                int iColumn = gcellChange.Column;
+                int iRow = gMouseDownCell.Row;
+                int iColumn = gMouseDownCell.Column;
             }
 
 
@@ -210,9 +210,7 @@ namespace VirtualMatrixControl
         {
             if (iRow >= 0 && iColumn >= 0)
             {
-                FarPoint.Win.Spread.Model.CellRange cell = wallpanel.m_fpSpreadWall_Sheet1.GetSpanCell(iRow, iColumn);
-
-                return cell;
+                return wallpanel.m_fpSpreadWall_Sheet1.GetSpanCell(iRow, iColumn);
             }
             return null;
         }
@@ -226,9 +224,7 @@ namespace VirtualMatrixControl
         {
             if (this.InvokeRequired)
             {
-                Del_SelectMonitorLayout d = new Del_SelectMonitorLayout(SelectMonitorLayout);
-
-                this.Invoke(d, new object[] { nStartRow, nStartCol });
+                this.Invoke(new Del_SelectMonitorLayout(SelectMonitorLayout), new object[] { nStartRow, nStartCol });
             }
             else
             {
@@ -263,15 +259,14 @@ namespace VirtualMatrixControl
                 {                    
                     // m_DataCenter is searched first and m_SVMDataCenter is used only when it has
                     // no Layout under this id.
-                    BaseConfig baseconfig = m_DataCenter.GetConfig(smt.nLayoutItemUID);
-                    Layout cni = baseconfig as Layout;
+                    Layout monitorLayout = m_DataCenter.GetConfig(smt.nLayoutItemUID) as Layout;
 
-                    if (cni == null)
-                        cni = m_SVMDataCenter.GetConfig(smt.nLayoutItemUID) as Layout;
+                    if (monitorLayout == null)
+                        monitorLayout = m_SVMDataCenter.GetConfig(smt.nLayoutItemUID) as Layout;
 
-                    if(cni != null)
+                    if(monitorLayout != null)
                     {
-                        if (cni.m_nScreenMode == SCREEN_MODE.MAP || cni.m_nScreenMode == SCREEN_MODE.FISHEYE)
+                        if (monitorLayout.m_nScreenMode == SCREEN_MODE.MAP || monitorLayout.m_nScreenMode == SCREEN_MODE.FISHEYE)
                         {
                             bExistRegularLayout = false;
                         }
@@ -282,13 +277,13 @@ namespace VirtualMatrixControl
 
                         // Screen mode, pattern and cameras are refreshed on the tile from the
                         // stored layout before the copy is written back to the cell.
-                        smt.nScreenMode = cni.m_nScreenMode;
-                        smt.layoutCameraGroup.m_nPattern = cni.m_nPattern;
-                        smt.layoutCameraGroup.m_nScreenMode = cni.m_nScreenMode;
-                        smt.nLayoutPattern = cni.m_nPattern;
+                        smt.nScreenMode = monitorLayout.m_nScreenMode;
+                        smt.layoutCameraGroup.m_nPattern = monitorLayout.m_nPattern;
+                        smt.layoutCameraGroup.m_nScreenMode = monitorLayout.m_nScreenMode;
+                        smt.nLayoutPattern = monitorLayout.m_nPattern;
                         // CopyTo writes into the tile's existing array, so that array must be at
                         // least as long as the layout's camera list.
-                        cni.m_lstCamGUID.CopyTo(smt.layoutCameraGroup.m_lstCamGUID, 0);
+                        monitorLayout.m_lstCamGUID.CopyTo(smt.layoutCameraGroup.m_lstCamGUID, 0);
 
                         // The cell receives a copy, so later changes to smt are not seen through
                         // the cell's Tag.
@@ -296,23 +291,23 @@ namespace VirtualMatrixControl
 
                         m_MonitorLayoutTab.strText = string.Format("{0} : {1}", 
                                                         Language.GetInstance().GetText("IDS_CMS_MONITOR_LAYOUT"),
-                                                        cni.Name);
-                        m_MonitorLayoutTab.MonitorLayoutName = cni.Name;
-                        SelectedMonitorLayout = cni;
+                                                        monitorLayout.Name);
+                        m_MonitorLayoutTab.MonitorLayoutName = monitorLayout.Name;
+                        SelectedMonitorLayout = monitorLayout;
 
                         if (smt.nScreenMode == SCREEN_MODE.MAP || smt.nScreenMode == SCREEN_MODE.FISHEYE
                             || smt.layoutCameraGroup.m_nScreenMode == SCREEN_MODE.MAP || smt.layoutCameraGroup.m_nScreenMode == SCREEN_MODE.FISHEYE)
                         {
-                            SetMapLayout(cni);
+                            SetMapLayout(monitorLayout);
                         }
                         else
                         {
-                            SetLayout(cni);
+                            SetLayout(monitorLayout);
 
                         }
 
                         // Only MAP disables the menu buttons; a fisheye layout keeps them enabled.
-                        if (cni.m_nScreenMode == SCREEN_MODE.MAP)
+                        if (monitorLayout.m_nScreenMode == SCREEN_MODE.MAP)
                         {
                             m_MonitorLayoutTab.EnableMenuButton(false);
                         }
@@ -403,9 +398,7 @@ namespace VirtualMatrixControl
             if (e.Button == MouseButtons.Right)
                 return;
 
-            int nStartRow = e.Row;
-            int nStartCol = e.Column;
-            MLTile mTile = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[nStartRow, nStartCol].Tag;
+            MLTile mTile = (MLTile)MonitorPanel.m_fpSpreadWall_Sheet1.Cells[e.Row, e.Column].Tag;
             if (mTile != null)
             {
                 m_ItemInfo.SetCameraInformation(mTile);
@@ -433,8 +426,7 @@ namespace VirtualMatrixControl
             // both live on the same UI thread.
             if (MonitorPanel.InvokeRequired == true)
             {
-                delegateMakeLayoutTable d = new delegateMakeLayoutTable(MakeMonitorLayoutSpreadTable);
-                this.Invoke(d, new object[] { MonitorLayout });
+                this.Invoke(new delegateMakeLayoutTable(MakeMonitorLayoutSpreadTable), new object[] { MonitorLayout });
             }
             else
             {
@@ -452,13 +444,13 @@ namespace VirtualMatrixControl
                     MonitorPanel.MakeWallGrid(MonitorPanel.nMLRow, MonitorPanel.nMLCol);
                 }
 
-                // Pattern values below 12 and from 21 up are plain grids; 12 to 20 have one merged
-                // block, except CUSTOM5_UD, which has its own fixed merge.
-                if ((int)MonitorLayout.m_nPattern < 12)
+                // Patterns below PATTERN_3 and from PATTERN_4_1 up are plain grids; the ones between
+                // have one merged block, except CUSTOM5_UD, which has its own fixed merge.
+                if (MonitorLayout.m_nPattern < LAYOUT_PATTERN.PATTERN_3)
                 {
                     InitWallMonitorSheetLabel(MonitorPanel.nMLRow, MonitorPanel.nMLCol, MonitorLayout);
                 }
-                else if ((int)MonitorLayout.m_nPattern >= 12 && (int)MonitorLayout.m_nPattern < 21 && MonitorLayout.m_nPattern != LAYOUT_PATTERN.CUSTOM5_UD)
+                else if (MonitorLayout.m_nPattern >= LAYOUT_PATTERN.PATTERN_3 && MonitorLayout.m_nPattern < LAYOUT_PATTERN.PATTERN_4_1 && MonitorLayout.m_nPattern != LAYOUT_PATTERN.CUSTOM5_UD)
                 {
                     MonitorPanel.MergeCell(MonitorPanel.g_nMergedRow, MonitorPanel.g_nMergedCol, MonitorPanel.g_nMergedRowSpan, MonitorPanel.g_nMergedColSpan);
                     InitCustomPatternWallMonitorSheetLabel(MonitorPanel.nMLRow, MonitorPanel.nMLCol, MonitorLayout, MonitorPanel.g_nMergedRow, MonitorPanel.g_nMergedCol, MonitorPanel.g_nMergedRowSpan, MonitorPanel.g_nMergedColSpan);
@@ -468,7 +460,7 @@ namespace VirtualMatrixControl
                     MonitorPanel.MergeCell_10_2();
                     InitCustomPatternWallMonitorSheetLabel2(MonitorPanel.nMLRow, MonitorPanel.nMLCol, MonitorLayout);
                 }
-                else if ((int)MonitorLayout.m_nPattern >= 21)
+                else if (MonitorLayout.m_nPattern >= LAYOUT_PATTERN.PATTERN_4_1)
                 {
                     InitWallMonitorSheetLabel(MonitorPanel.nMLRow, MonitorPanel.nMLCol, MonitorLayout);
                 }
@@ -764,11 +756,10 @@ namespace VirtualMatrixControl
 
             // The pattern is split by '@' and its third field holds '#'-separated merge entries of
             // six comma-separated values.
-            string[] array = Wall.m_strWallPattern.Split('@');
-            if (array.Length > 2)
+            string[] patternFields = Wall.m_strWallPattern.Split('@');
+            if (patternFields.Length > 2)
             {
-                string sCustom = array[2];
-                string[] asCustomCont = sCustom.Split('#');
+                string[] asCustomCont = patternFields[2].Split('#');
 
                 foreach (string sEach in asCustomCont)
                 {

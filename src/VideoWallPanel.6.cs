@@ -71,10 +71,10 @@ namespace VirtualMatrixControl
                     // Setting SelectedIndex to the value it already has would not raise
                     // SelectionChanged, so the handler is called directly to rebuild the item list
                     // for the new wall.
-                    if (m_cbWallMeunList.SelectedIndex == 0)
+                    if (m_cbWallMeunList.SelectedIndex == WALLLAYOUT_INDEX)
                         m_cbWallMeunList_SelectionChanged(null, EventArgs.Empty);
                     else
-                        m_cbWallMeunList.SelectedIndex = 0;
+                        m_cbWallMeunList.SelectedIndex = WALLLAYOUT_INDEX;
                 }
 
                 // The grid is reset to 4x4 before the import request goes out, so the layout that
@@ -243,10 +243,10 @@ namespace VirtualMatrixControl
                         }
                         else if (m_cbWallMeunList.SelectedIndex == WALLLAYOUT_INDEX)//wallLayout
                         {
-                            WallLayout tileLayout = this.GetSelectedWallLayout();
-                            if (tileLayout != null)
+                            WallLayout wallLayout = this.GetSelectedWallLayout();
+                            if (wallLayout != null)
                             {
-                                SetTabText(string.Format("{0} : {1}", Language.GetInstance().GetText("IDS_CMS_LAST_WL"), tileLayout.Name));
+                                SetTabText(string.Format("{0} : {1}", Language.GetInstance().GetText("IDS_CMS_LAST_WL"), wallLayout.Name));
                             }
                             else
                             {
@@ -438,8 +438,7 @@ namespace VirtualMatrixControl
                     // matches the selected text, the caption and the combo text are cleared first.
                     // The match is by name, so another layout with the same name also triggers the
                     // clear.
-                    string text = m_cbWallItemList.SelectedText;
-                    if (findWallLayout.Name == text)
+                    if (findWallLayout.Name == m_cbWallItemList.SelectedText)
                     {
                         SetTabText(string.Format("{0} :", Language.GetInstance().GetText("IDS_CMS_LAST_WL")));
                         m_cbWallItemList.SelectedText = "";
@@ -596,8 +595,7 @@ namespace VirtualMatrixControl
             // controls must only be touched there.
             if (this.m_cbWallItemList.InvokeRequired)
             {
-                delegateResetInformation stcs = new delegateResetInformation(ResetInformation);
-                this.Invoke(stcs);
+                this.Invoke(new delegateResetInformation(ResetInformation));
             }
             else
             {

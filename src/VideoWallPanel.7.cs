@@ -35,7 +35,7 @@ namespace VirtualMatrixControl
             {
                 WALLMODE nMode = GetCurrentWallMode();
 
-                WallLayout seletedConfig = m_lstWallLayout[m_cbWallItemList.SelectedIndex] as WallLayout;
+                WallLayout seletedConfig = m_lstWallLayout[m_cbWallItemList.SelectedIndex];
 
                 if (seletedConfig == null)
                     return;
@@ -58,23 +58,21 @@ namespace VirtualMatrixControl
                     SelectedMonitorLayout = null;
 
                     {
-                        VMCommand vmCommand = MatrixCommand;
                         // m_nSeqId is post-incremented, so each request carries a new sequence
                         // number.
-                        RequestObj RObj = vmCommand.ShowWallLayout(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid, WALLMODE.WALL_MODE_NONE, seletedConfig.Uuid);
+                        RequestObj RObj = MatrixCommand.ShowWallLayout(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid, WALLMODE.WALL_MODE_NONE, seletedConfig.Uuid);
                         Del_Request(ref RObj);
                     }
 
                     SetInitMonitorLayout();
                 }
-                else if (nMode == (WALLMODE)WALLMODE.ADVANCED_WALL_LAYOUT)
+                else if (nMode == WALLMODE.ADVANCED_WALL_LAYOUT)
                 {
 
                     // In advanced mode the pick counts as the running layout only if its Uuid
                     // matches the layout the wall is already showing. The play image is set only
                     // in that case, and no command is sent.
-                    Guid CurrentAdvancedWallLayoutUuid = GetCurrentAdvancedWallLayoutUID();
-                    if (CurrentAdvancedWallLayoutUuid == seletedConfig.Uuid)
+                    if (GetCurrentAdvancedWallLayoutUID() == seletedConfig.Uuid)
                     {
                         m_nCurrentWallLayoutID = seletedConfig.Uuid;
                         m_WallLayoutMenuTab.LastWallModeName = seletedConfig.Name;
@@ -214,19 +212,18 @@ namespace VirtualMatrixControl
                 WallInfo WallSpotStatus = null;
                 // m_lstSpot holds only spots whose wall matches m_Wall, in the order they were
                 // added from Res_GetSVMAllObject. Its index must match the item list.
-                BaseConfig selectGridItem = m_lstSpot[m_cbWallItemList.SelectedIndex];
+                BaseConfig selectedSpot = m_lstSpot[m_cbWallItemList.SelectedIndex];
                 bool bSpotActionPlay = false;
 
-                if (selectGridItem == null)
+                if (selectedSpot == null)
                     return;
 
                 // A non-WallSpot item keeps Guid.Empty here. It then matches only a status entry
                 // whose wall Uuid is also empty.
                 Guid WallUuid = Guid.Empty;
-                if (selectGridItem.GetType() == typeof(WallSpot))
+                if (selectedSpot.GetType() == typeof(WallSpot))
                 {
-                    WallSpot ws = (WallSpot)selectGridItem;
-                    WallUuid = ws.m_WallUuid;
+                    WallUuid = ((WallSpot)selectedSpot).m_WallUuid;
                 }
                 lock (m_WallStatusDicLock)
                 {
@@ -254,8 +251,8 @@ namespace VirtualMatrixControl
                     bSpotActionPlay = true;
                 }
 
-                if (selectGridItem != null)
-                    m_nSpotID = selectGridItem.Uuid;
+                if (selectedSpot != null)
+                    m_nSpotID = selectedSpot.Uuid;
                 else
                     m_nSpotID = Guid.Empty;
                 string fulltext = "";
@@ -264,14 +261,14 @@ namespace VirtualMatrixControl
                 {
                     // Play is shown only when the running item is this same spot. Any other spot
                     // shows stop.
-                    if (selectGridItem.Uuid == WallSpotStatus.m_WallItemUuid)
+                    if (selectedSpot.Uuid == WallSpotStatus.m_WallItemUuid)
                         ChangeImage(PLAY_INDEX);
                     else
                         ChangeImage(ACTIONSTOP_INDEX);
 
-                    if (selectGridItem.GetType() == typeof(WallSpot))
+                    if (selectedSpot.GetType() == typeof(WallSpot))
                     {
-                        WallSpot spot = (WallSpot)selectGridItem;
+                        WallSpot spot = (WallSpot)selectedSpot;
                         m_WallLayoutMenuTab.LastWallModeName = spot.Name;
                         fulltext = string.Format("{0} :{1}", Language.GetInstance().GetText("IDS_SVM_WALL_SPOT"), spot.Name);
                     }
@@ -280,9 +277,9 @@ namespace VirtualMatrixControl
                 {
                     ChangeImage(ACTIONSTOP_INDEX);
 
-                    if (selectGridItem.GetType() == typeof(WallSpot))
+                    if (selectedSpot.GetType() == typeof(WallSpot))
                     {
-                        WallSpot spot = (WallSpot)selectGridItem;
+                        WallSpot spot = (WallSpot)selectedSpot;
                         m_WallLayoutMenuTab.LastWallModeName = spot.Name;
                         fulltext = string.Format("{0} : {1}", Language.GetInstance().GetText("IDS_SVM_WALL_SPOT"), spot.Name);
                     }
@@ -407,7 +404,7 @@ namespace VirtualMatrixControl
             // The item list is set to no selection and the menu list to its first entry, so the
             // user has to pick an item before anything is sent.
             m_cbWallItemList.SelectedIndex = -1;
-            m_cbWallMeunList.SelectedIndex = 0;
+            m_cbWallMeunList.SelectedIndex = WALLLAYOUT_INDEX;
             m_cbWallDeviceList.SelectedIndex = 0;
 
             m_WallLayoutMenuTab.SetToolTip();
@@ -434,7 +431,7 @@ namespace VirtualMatrixControl
             newLayout.m_nPattern = monitorLayoutInfoEx.m_MonitorLayoutInfoEx.m_nPattern;
             newLayout.m_lstCamGUID = monitorLayoutInfoEx.m_MonitorLayoutInfoEx.m_arrCamUUID;
             // newLayout aliases the imported camera array. It is not a copy.
-            newLayout.m_nLayoutType = 2;
+            newLayout.m_nLayoutType = (int)LAYOUT_TYPE.GROUP_LAYOUT;
 
 
             MonitorTile selectedTile = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex,
@@ -485,8 +482,6 @@ namespace VirtualMatrixControl
                 EvtObj.m_lstData[0].GetType() != typeof(UserGroup))
                 return;
 
-            UserGroup usergroup = (UserGroup)EvtObj.m_lstData[0];
-
             bool isChanged = false;
             Layout currentLayout = GetSelectedLayut();
             if (currentLayout == null)
@@ -511,9 +506,8 @@ namespace VirtualMatrixControl
                             if (basecfgs == null || basecfgs.Count == 0)
                                 return;
                             SiteTable siteTable = m_DataCenter.GetSiteTable(basecfgs[0].Uuid);
-                            List<SiteTable.ChannelNode> list = siteTable.List;
-                            List<SiteTable.ChannelNode> tmp = list.FindAll(ch => ch.m_Uuid == cam.Uuid);
-                            if (tmp == null || tmp.Count == 0)
+                            List<SiteTable.ChannelNode> matchingNodes = siteTable.List.FindAll(ch => ch.m_Uuid == cam.Uuid);
+                            if (matchingNodes == null || matchingNodes.Count == 0)
                             {
                                 currentLayout.m_lstCamGUID[i] = Guid.Empty;
                                 isChanged = true;
@@ -533,8 +527,7 @@ namespace VirtualMatrixControl
         {
             if (m_cbWallDeviceList.InvokeRequired == true)
             {
-                delegateChagneUI d = new delegateChagneUI(Evt_UpdateObject);
-                this.Invoke(d, new object[] { EvtObj });
+                this.Invoke(new delegateChagneUI(Evt_UpdateObject), new object[] { EvtObj });
                 return;
             }
             if (EvtObj.m_nSubCommand == SUB_EVENT_TYPE.SYSTEM_LANGUAGE)
@@ -607,9 +600,7 @@ namespace VirtualMatrixControl
                            wallpanel.m_fpSpreadWall_Sheet1.GetSelection(0);
                         if (range != null)
                         {
-                            int row = range.Row;
-                            int column = range.Column;
-                            SelectMonitorLayout(row, column);
+                            SelectMonitorLayout(range.Row, range.Column);
                         }
                     }
                 }
@@ -730,11 +721,10 @@ namespace VirtualMatrixControl
                                     // the shown wall agree.
                                     ChangeComboBoxIndex(0);
                                     SetVideoWall(videowall, false);
-                                    VMCommand vmCommand = MatrixCommand;
                                     // The last-mode request lets the panel learn what the new wall
                                     // is already running.
-                                    RequestObj guid = vmCommand.GetLastWallMode(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid);
-                                    Del_Request(ref guid);
+                                    RequestObj reqMsg = MatrixCommand.GetLastWallMode(m_Wall.ParentUuid, m_nSeqId++, m_Wall.Uuid);
+                                    Del_Request(ref reqMsg);
                                 }
                                 else
                                 {

@@ -36,7 +36,7 @@ namespace VirtualMatrixControl
         private DataCenter m_DataCenter = null;
         private WallPanel wallpanel = new WallPanel();
         private WallPanel MonitorPanel = new WallPanel();
-        private HitTestInformation info;
+        private HitTestInformation m_MonitorHitInfo;
         private bool bExistRegularLayout = false;
 
         private DisplayRatioForm RatioSelectForm = new DisplayRatioForm();
@@ -67,7 +67,7 @@ namespace VirtualMatrixControl
         private int gFirst_cursorPositionX;
         private int gFirst_cursorPositionY;
 
-        private CellRange gcellChange = null;
+        private CellRange gMouseDownCell = null;
 
         private int nSelectedColumn;
         private int nSelectedRow;
@@ -208,14 +208,13 @@ namespace VirtualMatrixControl
         {
             if (m_WallDeviceList.Count == 0)
             {
-                // With no walls loaded this returns the WALLMODE whose underlying value is 0.
-                return 0;
+                // With no walls loaded the wall counts as stopped.
+                return WALLMODE.WALL_STOP;
             }
 
             // Assumes the device combo holds one entry per item in m_WallDeviceList, in the same
             // order. SelectedIndex -1 with a non-empty list throws here.
-            var channel = m_SVMDataCenter.GetChannel(m_WallDeviceList[m_cbWallDeviceList.SelectedIndex]);
-            var currentWall = channel as VideoWall;
+            var currentWall = m_SVMDataCenter.GetChannel(m_WallDeviceList[m_cbWallDeviceList.SelectedIndex]) as VideoWall;
 
             if (currentWall != null)
             {
@@ -233,7 +232,7 @@ namespace VirtualMatrixControl
                 }
             }
 
-            return 0;
+            return WALLMODE.WALL_STOP;
         }
         /// <summary>
         /// Returns the item Uuid from the stored status of the selected wall, or Guid.Empty if
@@ -246,8 +245,7 @@ namespace VirtualMatrixControl
                 return Guid.Empty;
             }
 
-            var channel = m_SVMDataCenter.GetChannel(m_WallDeviceList[m_cbWallDeviceList.SelectedIndex]);
-            var currentWall = channel as CommonLib.Channels.VideoWall;
+            var currentWall = m_SVMDataCenter.GetChannel(m_WallDeviceList[m_cbWallDeviceList.SelectedIndex]) as CommonLib.Channels.VideoWall;
 
             if (currentWall != null)
             {
@@ -268,23 +266,23 @@ namespace VirtualMatrixControl
 
         public void SetComponentLanguage()
         {
-            int nListIndex = 0;
-            int nListIndex2 = 0;
+            int nMenuIndex = 0;
+            int nItemIndex = 0;
             // Runs during construction with an empty menu combo, which selects index 0. On later
             // calls it keeps the user's menu and item choices while the texts are rebuilt.
             if (m_cbWallMeunList.Count != 0)
             {
-                nListIndex = m_cbWallMeunList.SelectedIndex;
+                nMenuIndex = m_cbWallMeunList.SelectedIndex;
                 m_cbWallMeunList.Clear();
-                nListIndex2 = m_cbWallItemList.SelectedIndex;
+                nItemIndex = m_cbWallItemList.SelectedIndex;
             }
 
             m_cbWallMeunList.Add(Language.GetInstance().GetText("IDS_CMS_WALL_LAYOUT"));
             m_cbWallMeunList.Add(Language.GetInstance().GetText("IDS_SVM_WALL_SEQUENCE"));
             m_cbWallMeunList.Add(Language.GetInstance().GetText("IDS_SVM_WALL_SPOT"));
 
-            m_cbWallMeunList.SelectedIndex = nListIndex;
-            m_cbWallItemList.SelectedIndex = nListIndex2;
+            m_cbWallMeunList.SelectedIndex = nMenuIndex;
+            m_cbWallItemList.SelectedIndex = nItemIndex;
 
             m_btnOSD.ToolTipText = Language.GetInstance().GetText("IDS_CMS_OSD");
             m_lbVideoWall.Text = Language.GetInstance().GetText("IDS_CMS_VIDEO_WALL");
@@ -312,8 +310,7 @@ namespace VirtualMatrixControl
             // so either one can decide the marshal.
             if (m_WallLayoutMenuTab.InvokeRequired)
             {
-                delegateChangeImage d = new delegateChangeImage(ChangeImage);
-                this.Invoke(d, new object[] { nIndex });
+                this.Invoke(new delegateChangeImage(ChangeImage), new object[] { nIndex });
                 return;
             }
 
@@ -371,16 +368,16 @@ namespace VirtualMatrixControl
                 {
                     // The tile comes from the active cell of the wall grid, not from
                     // SelectedMonitorTile, which only gates this step.
-                    MonitorTile image = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex, wallpanel.m_fpSpreadWall_Sheet1.ActiveColumnIndex].Tag;
-                    if (image != null)
+                    MonitorTile activeTile = (MonitorTile)wallpanel.m_fpSpreadWall_Sheet1.Cells[wallpanel.m_fpSpreadWall_Sheet1.ActiveRowIndex, wallpanel.m_fpSpreadWall_Sheet1.ActiveColumnIndex].Tag;
+                    if (activeTile != null)
                     {
                         camLayout = new Layout();
 
-                        camLayout.Uuid = image.layoutCameraGroup.Uuid;
-                        camLayout.m_nPattern = image.layoutCameraGroup.m_nPattern;
+                        camLayout.Uuid = activeTile.layoutCameraGroup.Uuid;
+                        camLayout.m_nPattern = activeTile.layoutCameraGroup.m_nPattern;
                         // CopyTo needs camLayout.m_lstCamGUID to be an array already large enough
                         // to hold the source list.
-                        image.layoutCameraGroup.m_lstCamGUID.CopyTo(camLayout.m_lstCamGUID, 0);
+                        activeTile.layoutCameraGroup.m_lstCamGUID.CopyTo(camLayout.m_lstCamGUID, 0);
                     }
                 }
 
@@ -442,11 +439,11 @@ namespace VirtualMatrixControl
                     if (m_WallStatusDic.ContainsKey(currentInfo.m_WallUuid))
                     {
                         m_WallStatusDic.Remove(currentInfo.m_WallUuid);
-                        m_WallStatusDic.Add(currentInfo.m_WallUuid, (WallInfo)unit);
+                        m_WallStatusDic.Add(currentInfo.m_WallUuid, currentInfo);
                     }
                     else
                     {
-                        m_WallStatusDic.Add(currentInfo.m_WallUuid, (WallInfo)unit);
+                        m_WallStatusDic.Add(currentInfo.m_WallUuid, currentInfo);
                     }
 
                 }
@@ -482,22 +479,22 @@ namespace VirtualMatrixControl
             {
                 lock (m_WallStatusDicLock)
                 {
-                    foreach (WallInfo units in ResObj.m_lstData)
+                    foreach (WallInfo wallinfo in ResObj.m_lstData)
                     {
-                        if (m_WallStatusDic.ContainsKey(units.m_WallUuid))
+                        if (m_WallStatusDic.ContainsKey(wallinfo.m_WallUuid))
                         {
-                            m_WallStatusDic.Remove(units.m_WallUuid);
-                            m_WallStatusDic.Add(units.m_WallUuid, units);
+                            m_WallStatusDic.Remove(wallinfo.m_WallUuid);
+                            m_WallStatusDic.Add(wallinfo.m_WallUuid, wallinfo);
                         }
                         else
                         {
-                            m_WallStatusDic.Add(units.m_WallUuid, units);
+                            m_WallStatusDic.Add(wallinfo.m_WallUuid, wallinfo);
                         }
 
                         // Runs while the status lock is held. If SetWallModeText marshals to the
                         // UI thread with Invoke, that thread must not be waiting on this lock at
                         // the same moment.
-                        SetWallModeText(units);
+                        SetWallModeText(wallinfo);
                     }
                 }
             }

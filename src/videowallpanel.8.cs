@@ -39,8 +39,7 @@ namespace VirtualMatrixControl
         {
             if (m_cbWallDeviceList.InvokeRequired)
             {
-                delegateChagneUI Del = DeleteWall;
-                this.Invoke(Del, EvtObj);
+                this.Invoke(new delegateChagneUI(DeleteWall), EvtObj);
             }
             else
             {
@@ -85,11 +84,10 @@ namespace VirtualMatrixControl
         {
             if (m_cbWallMeunList.InvokeRequired)
             {
-                DeleResetIndex Del = new DeleResetIndex(ResetIndex);
-                this.Invoke(Del);
+                this.Invoke(new DeleResetIndex(ResetIndex));
                 return;
             }
-            m_cbWallMeunList.SelectedIndex = 0;
+            m_cbWallMeunList.SelectedIndex = WALLLAYOUT_INDEX;
         }
 
         /// <summary>
@@ -225,14 +223,13 @@ namespace VirtualMatrixControl
         {
             if (m_WallLayoutMenuTab.InvokeRequired)
             {
-                delegateResetTitle Del = ResetTitle;
-                this.Invoke(Del, nType, subEvtType); 
+                this.Invoke(new delegateResetTitle(ResetTitle), nType, subEvtType); 
             }
             else
             {
-                if (nType == 1)
+                if (nType == RESET_WALLMODE_TEXT)
                     m_WallLayoutMenuTab.ResetTitle(nType, subEvtType);
-                else if (nType == 0)
+                else if (nType == RESET_LAYOUT_TEXT)
                     m_MonitorLayoutTab.ResetTitle(nType, subEvtType);
             }
         }
@@ -241,8 +238,7 @@ namespace VirtualMatrixControl
         {
             if (m_cbWallDeviceList.InvokeRequired)
             {
-                DelegateChangeComboBoxIndex Del = ChangeComboBoxIndex;
-                this.Invoke(Del, nIndex);
+                this.Invoke(new DelegateChangeComboBoxIndex(ChangeComboBoxIndex), nIndex);
             }
             else
             {
@@ -254,8 +250,7 @@ namespace VirtualMatrixControl
         {
             if (m_cbWallItemList.InvokeRequired)
             {
-                DelegateUpdateComboBoxItems Del = UpdateComboBoxItems;
-                this.Invoke(Del, uid);
+                this.Invoke(new DelegateUpdateComboBoxItems(UpdateComboBoxItems), uid);
             }
             else
             {
@@ -433,7 +428,7 @@ namespace VirtualMatrixControl
                     {
                         if (templstWallLayout[i].Uuid == m_Wall.m_LastWallModeUuid)
                         {
-                            ChangeSelectedIndex(0, i);
+                            ChangeSelectedIndex(WALLLAYOUT_INDEX, i);
                             break;
                         }
                     }
@@ -446,8 +441,7 @@ namespace VirtualMatrixControl
         {
             if (this.InvokeRequired)
             {
-                delegateChangeSelectedIndex Del = ChangeSelectedIndex;
-                this.Invoke(Del, nMenuIndex, nItemIndex); 
+                this.Invoke(new delegateChangeSelectedIndex(ChangeSelectedIndex), nMenuIndex, nItemIndex); 
             }
             else
             {
