@@ -21,11 +21,11 @@ namespace VirtualMatrixControl
         #region Property
 
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel m_WallLayoutInfoPanel;
+        private System.Windows.Forms.Panel m_MonitorInfoPanel;
         private DoubleBufferLabel m_lbMonLayout;
         private DoubleBufferLabel m_lbMonitorSource;
         private CustomComboBoxEx m_cbMonSource;
-        private DoubleBufferLabel m_MonitorLayoutInfoPanel;
+        private DoubleBufferLabel m_CameraInfoPanel;
         private DoubleBufferLabel m_lbIPPortName;
         private DoubleBufferLabel m_lbCamName;
         private DoubleBufferLabel m_lbDeviceName;
@@ -64,14 +64,14 @@ namespace VirtualMatrixControl
             // This panel is added here rather than in InitializeComponent. Both info panels dock
             // Fill inside the same 361x60 control, so they overlap, and only the Visible flags
             // decide which one is seen.
-            this.Controls.Add(m_MonitorLayoutInfoPanel);
+            this.Controls.Add(m_CameraInfoPanel);
             
 
 
             // Both panels share one handler. It sizes the border from this control, which matches
             // each panel because both fill it.
-            m_WallLayoutInfoPanel.Paint += new PaintEventHandler(InfoPanel_Paint);
-            m_MonitorLayoutInfoPanel.Paint += new PaintEventHandler(InfoPanel_Paint);
+            m_MonitorInfoPanel.Paint += new PaintEventHandler(InfoPanel_Paint);
+            m_CameraInfoPanel.Paint += new PaintEventHandler(InfoPanel_Paint);
 
             m_lbMonLayout.Text = string.Format("{0} :", Language.GetInstance().GetText("IDS_CMS_MONITOR_LAYOUT"));
 
@@ -100,10 +100,9 @@ namespace VirtualMatrixControl
         {
             // Callers may come from a non-UI thread. Invoke runs this same method again on the
             // control's thread and blocks until it returns.
-            if (m_WallLayoutInfoPanel.InvokeRequired == true)
+            if (m_MonitorInfoPanel.InvokeRequired == true)
             {
-                delegateSetCameraInformation eventHandler = new delegateSetCameraInformation(SetCameraInformation);
-                this.Invoke(eventHandler, new object[] { mtile });
+                this.Invoke(new delegateSetCameraInformation(SetCameraInformation), new object[] { mtile });
                 return;
             }
 
@@ -111,8 +110,8 @@ namespace VirtualMatrixControl
             // SetMonitorInformation and Init do the reverse.
             nMode = CAMERA_INFO;
 
-            m_WallLayoutInfoPanel.Visible = false;
-            m_MonitorLayoutInfoPanel.Visible = true;
+            m_MonitorInfoPanel.Visible = false;
+            m_CameraInfoPanel.Visible = true;
 
             strDeviceName = mtile.strDeviceName;
             strCamName = mtile.strCameraName;
@@ -124,8 +123,8 @@ namespace VirtualMatrixControl
 
         public void Init()
         {
-            m_WallLayoutInfoPanel.Visible = true;
-            m_MonitorLayoutInfoPanel.Visible = false;
+            m_MonitorInfoPanel.Visible = true;
+            m_CameraInfoPanel.Visible = false;
         }
 
         //중앙 카메라 정보 업데이트
@@ -151,8 +150,8 @@ namespace VirtualMatrixControl
         public void SetMonitorInformation(MonitorTile mTile)
         {
             nMode = MONITOR_INFO;
-            m_WallLayoutInfoPanel.Visible = true;
-            m_MonitorLayoutInfoPanel.Visible = false;
+            m_MonitorInfoPanel.Visible = true;
+            m_CameraInfoPanel.Visible = false;
 
             // A source index of 0 leaves the combo empty and disabled. Any other value becomes the
             // combo's only entry and is selected.
@@ -246,30 +245,30 @@ namespace VirtualMatrixControl
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ItemInfo));
-            this.m_WallLayoutInfoPanel = new System.Windows.Forms.Panel();
+            this.m_MonitorInfoPanel = new System.Windows.Forms.Panel();
             this.m_lbMonLayout = new VirtualMatrixControl.DoubleBufferLabel();
             this.m_lbMonitorSource = new VirtualMatrixControl.DoubleBufferLabel();
             this.m_cbMonSource = new CommonCustomControlLib.CustomComboBoxEx();
-            this.m_MonitorLayoutInfoPanel = new VirtualMatrixControl.DoubleBufferLabel();
+            this.m_CameraInfoPanel = new VirtualMatrixControl.DoubleBufferLabel();
             this.m_lbCamInfo = new VirtualMatrixControl.DoubleBufferLabel();
             this.m_lbDeviceName = new VirtualMatrixControl.DoubleBufferLabel();
             this.m_lbCamName = new VirtualMatrixControl.DoubleBufferLabel();
             this.m_lbIPPortName = new VirtualMatrixControl.DoubleBufferLabel();
-            this.m_WallLayoutInfoPanel.SuspendLayout();
+            this.m_MonitorInfoPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.m_cbMonSource)).BeginInit();
-            this.m_MonitorLayoutInfoPanel.SuspendLayout();
+            this.m_CameraInfoPanel.SuspendLayout();
             this.SuspendLayout();
             // 
-            // m_WallLayoutInfoPanel
+            // m_MonitorInfoPanel
             // 
-            this.m_WallLayoutInfoPanel.Controls.Add(this.m_lbMonLayout);
-            this.m_WallLayoutInfoPanel.Controls.Add(this.m_lbMonitorSource);
-            this.m_WallLayoutInfoPanel.Controls.Add(this.m_cbMonSource);
-            this.m_WallLayoutInfoPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.m_WallLayoutInfoPanel.Location = new System.Drawing.Point(0, 0);
-            this.m_WallLayoutInfoPanel.Name = "m_WallLayoutInfoPanel";
-            this.m_WallLayoutInfoPanel.Size = new System.Drawing.Size(361, 60);
-            this.m_WallLayoutInfoPanel.TabIndex = 10;
+            this.m_MonitorInfoPanel.Controls.Add(this.m_lbMonLayout);
+            this.m_MonitorInfoPanel.Controls.Add(this.m_lbMonitorSource);
+            this.m_MonitorInfoPanel.Controls.Add(this.m_cbMonSource);
+            this.m_MonitorInfoPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_MonitorInfoPanel.Location = new System.Drawing.Point(0, 0);
+            this.m_MonitorInfoPanel.Name = "m_MonitorInfoPanel";
+            this.m_MonitorInfoPanel.Size = new System.Drawing.Size(361, 60);
+            this.m_MonitorInfoPanel.TabIndex = 10;
             // 
             // m_lbMonLayout
             // 
@@ -329,17 +328,17 @@ namespace VirtualMatrixControl
             this.m_cbMonSource.ThumbTopImage = ((System.Drawing.Image)(resources.GetObject("m_cbMonSource.ThumbTopImage")));
             this.m_cbMonSource.ThumbTopSpanImage = ((System.Drawing.Image)(resources.GetObject("m_cbMonSource.ThumbTopSpanImage")));
             // 
-            // m_MonitorLayoutInfoPanel
+            // m_CameraInfoPanel
             // 
-            this.m_MonitorLayoutInfoPanel.Controls.Add(this.m_lbCamInfo);
-            this.m_MonitorLayoutInfoPanel.Controls.Add(this.m_lbDeviceName);
-            this.m_MonitorLayoutInfoPanel.Controls.Add(this.m_lbCamName);
-            this.m_MonitorLayoutInfoPanel.Controls.Add(this.m_lbIPPortName);
-            this.m_MonitorLayoutInfoPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.m_MonitorLayoutInfoPanel.Location = new System.Drawing.Point(0, 0);
-            this.m_MonitorLayoutInfoPanel.Name = "m_MonitorLayoutInfoPanel";
-            this.m_MonitorLayoutInfoPanel.Size = new System.Drawing.Size(361, 60);
-            this.m_MonitorLayoutInfoPanel.TabIndex = 11;
+            this.m_CameraInfoPanel.Controls.Add(this.m_lbCamInfo);
+            this.m_CameraInfoPanel.Controls.Add(this.m_lbDeviceName);
+            this.m_CameraInfoPanel.Controls.Add(this.m_lbCamName);
+            this.m_CameraInfoPanel.Controls.Add(this.m_lbIPPortName);
+            this.m_CameraInfoPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_CameraInfoPanel.Location = new System.Drawing.Point(0, 0);
+            this.m_CameraInfoPanel.Name = "m_CameraInfoPanel";
+            this.m_CameraInfoPanel.Size = new System.Drawing.Size(361, 60);
+            this.m_CameraInfoPanel.TabIndex = 11;
             // 
             // m_lbCamInfo
             // 
@@ -386,14 +385,14 @@ namespace VirtualMatrixControl
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(68)))), ((int)(((byte)(68)))), ((int)(((byte)(68)))));
-            this.Controls.Add(this.m_WallLayoutInfoPanel);
+            this.Controls.Add(this.m_MonitorInfoPanel);
             this.Name = "ItemInfo";
             this.Size = new System.Drawing.Size(361, 60);
-            this.m_WallLayoutInfoPanel.ResumeLayout(false);
-            this.m_WallLayoutInfoPanel.PerformLayout();
+            this.m_MonitorInfoPanel.ResumeLayout(false);
+            this.m_MonitorInfoPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.m_cbMonSource)).EndInit();
-            this.m_MonitorLayoutInfoPanel.ResumeLayout(false);
-            this.m_MonitorLayoutInfoPanel.PerformLayout();
+            this.m_CameraInfoPanel.ResumeLayout(false);
+            this.m_CameraInfoPanel.PerformLayout();
             this.ResumeLayout(false);
 
         }

@@ -234,7 +234,7 @@ namespace VirtualMatrixControl
 
 		public void SetVMTile(int nVMTileIdx)
 		{
-			m_WallPanel.SelectTile((int)nVMTileIdx);
+			m_WallPanel.SelectTile(nVMTileIdx);
 		}
 
 		/// <summary>

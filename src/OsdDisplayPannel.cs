@@ -60,11 +60,11 @@ namespace VirtualMatrixControl
             m_lbDateTime.Text = Language.GetInstance().GetText("IDS_CMS_DATE_TIME");
             m_CheckInfoIcon.Text = Language.GetInstance().GetText("IDS_CMS_INFORMATION_ICON");
             m_CheckDateTime.Text = Language.GetInstance().GetText("IDS_CMS_DATE_TIME");
-            m_CheckCameraInfo.Text = Language.GetInstance().GetText("IDS_CMS_CAMERA_NAME");
+            m_CheckCameraName.Text = Language.GetInstance().GetText("IDS_CMS_CAMERA_NAME");
             m_CheckEventDisplay.Text = Language.GetInstance().GetText("IDS_CMS_DISPLAY_EVENT");
             m_CheckIVRules.Text = Language.GetInstance().GetText("IDS_SVM_OSD_IVRULES");
             m_CheckIPAddress.Text = Language.GetInstance().GetText("IDS_CMS_IP_ADDRESS");
-            m_cbUseDeviceName.Text = Language.GetInstance().GetText("IDS_CMS_APPLY_NAME_BYDEVICE");
+            m_CheckUseDeviceName.Text = Language.GetInstance().GetText("IDS_CMS_APPLY_NAME_BYDEVICE");
 
             btn_OK.Text = Language.GetInstance().GetText("IDS_CMS_OK");
             btn_Cancel.Text= Language.GetInstance().GetText("IDS_CMS_CANCEL");
@@ -129,10 +129,9 @@ namespace VirtualMatrixControl
         {
             // Called from worker threads too, so the call is re-posted to the control's UI thread
             // with Invoke. That thread then runs the else branch.
-            if (m_CheckCameraInfo.InvokeRequired)
+            if (m_CheckCameraName.InvokeRequired)
             {
-                delegateSetOSDInfo del = new delegateSetOSDInfo(SetOSDInfo);
-                Invoke(del, new object[] { osdString });
+                Invoke(new delegateSetOSDInfo(SetOSDInfo), new object[] { osdString });
             }
             else 
             {
@@ -204,14 +203,14 @@ namespace VirtualMatrixControl
                 m_cbOSD.SelectedIndex = nOsdShow;
                 // For the flag fields, only the digit 1 turns a box on. Any other digit, such as
                 // 2, clears it.
-                m_CheckCameraInfo.Checked = nShowCameraName == 1 ? true: false;
+                m_CheckCameraName.Checked = nShowCameraName == 1 ? true: false;
                 m_CheckDateTime.Checked = nShowDateTime == 1 ? true: false;
-                m_CheckEventDisplay.Checked = nShowEvent == 1 ? true : false;
-                m_CheckInfoIcon.Checked = nShowInfoIcon == 1 ? true : false;
-                m_CheckIPAddress.Checked = nShowIP == 1 ? true : false;
-                m_CheckIVRules.Checked = nShowIVRule == 1 ? true : false;
+                m_CheckEventDisplay.Checked = nShowEvent == 1;
+                m_CheckInfoIcon.Checked = nShowInfoIcon == 1;
+                m_CheckIPAddress.Checked = nShowIP == 1;
+                m_CheckIVRules.Checked = nShowIVRule == 1;
 
-                m_cbUseDeviceName.Checked = nUseDeviceName == 1 ? true : false;
+                m_CheckUseDeviceName.Checked = nUseDeviceName == 1;
 
                 // Date and time formats are stored 1-based. For example, '2' in position six
                 // selects index 1, the month-day-year preview. Out-of-range values fall back to
@@ -254,8 +253,8 @@ namespace VirtualMatrixControl
             // Shifts the zero-based combo index to the 1-based code that SetOSDInfo expects.
             strOSDSet[6] = (m_cbDateFormat.SelectedIndex + 1).ToString();
             strOSDSet[7] = (m_cbTimeFormat.SelectedIndex + 1).ToString();
-            strOSDSet[8] = m_CheckCameraInfo.Checked ? "1" : "0";
-            strOSDSet[9] = m_cbUseDeviceName.Checked ? "1" : "0";
+            strOSDSet[8] = m_CheckCameraName.Checked ? "1" : "0";
+            strOSDSet[9] = m_CheckUseDeviceName.Checked ? "1" : "0";
 
             string strTempOSD = "";
             for (int i = 0; i < strOSDSet.Length; i++)
@@ -274,8 +273,7 @@ namespace VirtualMatrixControl
         /// </summary>
         public uint GetTextSize()
         {
-            decimal decSize = m_TexSizeNumericBtn.GetValue();
-           return Convert.ToUInt32(decSize);
+            return Convert.ToUInt32(m_TexSizeNumericBtn.GetValue());
         }
         /// <summary>
         /// Same thread marshalling as SetOSDInfo. The value is passed to the numeric control as a
@@ -285,13 +283,11 @@ namespace VirtualMatrixControl
         {
             if (m_TexSizeNumericBtn.InvokeRequired)
             {
-                delegateChangeSize d = new delegateChangeSize(SetTextSize);
-                Invoke(d, new object[] { nSize });
+                Invoke(new delegateChangeSize(SetTextSize), new object[] { nSize });
             }
             else
             {
-                decimal decSize = Convert.ToDecimal(nSize);
-                m_TexSizeNumericBtn.SetValue(decSize);
+                m_TexSizeNumericBtn.SetValue(Convert.ToDecimal(nSize));
             }
         }
     
@@ -300,20 +296,17 @@ namespace VirtualMatrixControl
         /// </summary>
         public uint GetIconSize()
         {
-            decimal decSize = m_IconSizeNumericBtn.GetValue();
-            return Convert.ToUInt32(decSize);
+            return Convert.ToUInt32(m_IconSizeNumericBtn.GetValue());
         }
         public void SetIconSize(uint nSize)
         {
             if (m_IconSizeNumericBtn.InvokeRequired)
             {
-                delegateChangeSize d = new delegateChangeSize(SetIconSize);
-                Invoke(d, new object[] { nSize });
+                Invoke(new delegateChangeSize(SetIconSize), new object[] { nSize });
             }
             else
             {
-                decimal decSize = Convert.ToDecimal(nSize);
-                m_IconSizeNumericBtn.SetValue(decSize);
+                m_IconSizeNumericBtn.SetValue(Convert.ToDecimal(nSize));
             }
         }
 
@@ -322,8 +315,7 @@ namespace VirtualMatrixControl
         /// </summary>
         public uint GetMapTileSize()
         {
-            uint nSize = (uint)(m_cbMapTileSize.SelectedIndex + 1);
-            return nSize;
+            return (uint)(m_cbMapTileSize.SelectedIndex + 1);
         }
         /// <summary>
         /// Expects a value from 1 to 3, matching the combo items. For example, 2 selects index 1.
@@ -332,8 +324,7 @@ namespace VirtualMatrixControl
         {
             if (m_cbMapTileSize.InvokeRequired)
             {
-                delegateChangeSize d = new delegateChangeSize(SetMapTileSize);
-                Invoke(d, new object[] {nSize});
+                Invoke(new delegateChangeSize(SetMapTileSize), new object[] {nSize});
             }
             else
             {
@@ -360,10 +351,10 @@ namespace VirtualMatrixControl
                 m_CheckDateTime = null;
             }
 
-            if (m_cbUseDeviceName != null)
+            if (m_CheckUseDeviceName != null)
             {
-                m_cbUseDeviceName.Dispose();
-                m_cbUseDeviceName = null;
+                m_CheckUseDeviceName.Dispose();
+                m_CheckUseDeviceName = null;
             }
 
             if (m_TexSizeNumericBtn != null)
@@ -392,7 +383,7 @@ namespace VirtualMatrixControl
 private void InitializeComponent()
 {
     System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OsdDisplayPannel));
-    this.m_CheckCameraInfo = new CommonCustomControlLib.CustomCheckBoxEx();
+    this.m_CheckCameraName = new CommonCustomControlLib.CustomCheckBoxEx();
     this.m_CheckIPAddress = new CommonCustomControlLib.CustomCheckBoxEx();
     this.m_CheckEventDisplay = new CommonCustomControlLib.CustomCheckBoxEx();
     this.m_CheckInfoIcon = new CommonCustomControlLib.CustomCheckBoxEx();
@@ -409,7 +400,7 @@ private void InitializeComponent()
     this.m_lbDate = new System.Windows.Forms.Label();
     this.m_lbtime = new System.Windows.Forms.Label();
     this.m_CheckDateTime = new CommonCustomControlLib.CustomCheckBoxEx();
-    this.m_cbUseDeviceName = new CommonCustomControlLib.CustomCheckBoxEx();
+    this.m_CheckUseDeviceName = new CommonCustomControlLib.CustomCheckBoxEx();
     this.m_TexSizeNumericBtn = new DllSetupViewMan.CustomNumericButton();
     this.m_IconSizeNumericBtn = new DllSetupViewMan.CustomNumericButton();
     this.m_lbIconSize = new System.Windows.Forms.Label();
@@ -425,18 +416,18 @@ private void InitializeComponent()
     ((System.ComponentModel.ISupportInitialize)(this.m_cbMapTileSize)).BeginInit();
     this.SuspendLayout();
     // 
-    // m_CheckCameraInfo
+    // m_CheckCameraName
     // 
-    this.m_CheckCameraInfo.AutoSize = true;
-    this.m_CheckCameraInfo.Font = new System.Drawing.Font("Tahoma", 10F);
-    this.m_CheckCameraInfo.ForeColor = System.Drawing.Color.White;
-    this.m_CheckCameraInfo.Location = new System.Drawing.Point(41, 125);
-    this.m_CheckCameraInfo.Name = "m_CheckCameraInfo";
-    this.m_CheckCameraInfo.Size = new System.Drawing.Size(113, 21);
-    this.m_CheckCameraInfo.Style = CommonCustomControlLib.CheckBoxType.CheckBoxStyle;
-    this.m_CheckCameraInfo.TabIndex = 9;
-    this.m_CheckCameraInfo.Text = "Camera Name";
-    this.m_CheckCameraInfo.UseVisualStyleBackColor = true;
+    this.m_CheckCameraName.AutoSize = true;
+    this.m_CheckCameraName.Font = new System.Drawing.Font("Tahoma", 10F);
+    this.m_CheckCameraName.ForeColor = System.Drawing.Color.White;
+    this.m_CheckCameraName.Location = new System.Drawing.Point(41, 125);
+    this.m_CheckCameraName.Name = "m_CheckCameraName";
+    this.m_CheckCameraName.Size = new System.Drawing.Size(113, 21);
+    this.m_CheckCameraName.Style = CommonCustomControlLib.CheckBoxType.CheckBoxStyle;
+    this.m_CheckCameraName.TabIndex = 9;
+    this.m_CheckCameraName.Text = "Camera Name";
+    this.m_CheckCameraName.UseVisualStyleBackColor = true;
     // 
     // m_CheckIPAddress
     // 
@@ -713,18 +704,18 @@ private void InitializeComponent()
     this.m_CheckDateTime.Text = "Date/Time";
     this.m_CheckDateTime.UseVisualStyleBackColor = true;
     // 
-    // m_cbUseDeviceName
+    // m_CheckUseDeviceName
     // 
-    this.m_cbUseDeviceName.AutoSize = true;
-    this.m_cbUseDeviceName.Font = new System.Drawing.Font("Tahoma", 10F);
-    this.m_cbUseDeviceName.ForeColor = System.Drawing.Color.White;
-    this.m_cbUseDeviceName.Location = new System.Drawing.Point(42, 197);
-    this.m_cbUseDeviceName.Name = "m_cbUseDeviceName";
-    this.m_cbUseDeviceName.Size = new System.Drawing.Size(221, 21);
-    this.m_cbUseDeviceName.Style = CommonCustomControlLib.CheckBoxType.CheckBoxStyle;
-    this.m_cbUseDeviceName.TabIndex = 43;
-    this.m_cbUseDeviceName.Text = "디바이스에서 설정한 이름 사용";
-    this.m_cbUseDeviceName.UseVisualStyleBackColor = true;
+    this.m_CheckUseDeviceName.AutoSize = true;
+    this.m_CheckUseDeviceName.Font = new System.Drawing.Font("Tahoma", 10F);
+    this.m_CheckUseDeviceName.ForeColor = System.Drawing.Color.White;
+    this.m_CheckUseDeviceName.Location = new System.Drawing.Point(42, 197);
+    this.m_CheckUseDeviceName.Name = "m_CheckUseDeviceName";
+    this.m_CheckUseDeviceName.Size = new System.Drawing.Size(221, 21);
+    this.m_CheckUseDeviceName.Style = CommonCustomControlLib.CheckBoxType.CheckBoxStyle;
+    this.m_CheckUseDeviceName.TabIndex = 43;
+    this.m_CheckUseDeviceName.Text = "디바이스에서 설정한 이름 사용";
+    this.m_CheckUseDeviceName.UseVisualStyleBackColor = true;
     // 
     // m_TexSizeNumericBtn
     // 
@@ -878,14 +869,14 @@ private void InitializeComponent()
     this.Controls.Add(this.m_lbIconSize);
     this.Controls.Add(this.m_IconSizeNumericBtn);
     this.Controls.Add(this.m_TexSizeNumericBtn);
-    this.Controls.Add(this.m_cbUseDeviceName);
+    this.Controls.Add(this.m_CheckUseDeviceName);
     this.Controls.Add(this.m_CheckDateTime);
     this.Controls.Add(this.m_lbtime);
     this.Controls.Add(this.m_lbDate);
     this.Controls.Add(this.m_cbTimeFormat);
     this.Controls.Add(this.m_cbDateFormat);
     this.Controls.Add(this.m_lbDateTime);
-    this.Controls.Add(this.m_CheckCameraInfo);
+    this.Controls.Add(this.m_CheckCameraName);
     this.Controls.Add(this.m_CheckIPAddress);
     this.Controls.Add(this.m_CheckEventDisplay);
     this.Controls.Add(this.m_CheckInfoIcon);
@@ -910,7 +901,7 @@ private void InitializeComponent()
 
 #endregion
 
-private CommonCustomControlLib.CustomCheckBoxEx m_CheckCameraInfo;
+private CommonCustomControlLib.CustomCheckBoxEx m_CheckCameraName;
 private CommonCustomControlLib.CustomCheckBoxEx m_CheckIPAddress;
 private CommonCustomControlLib.CustomCheckBoxEx m_CheckEventDisplay;
 private CommonCustomControlLib.CustomCheckBoxEx m_CheckInfoIcon;
@@ -928,7 +919,7 @@ private CommonCustomControlLib.CustomComboBoxEx m_cbTimeFormat;
 private System.Windows.Forms.Label m_lbDate;
 private System.Windows.Forms.Label m_lbtime;
 private CommonCustomControlLib.CustomCheckBoxEx m_CheckDateTime;
-private CommonCustomControlLib.CustomCheckBoxEx m_cbUseDeviceName;
+private CommonCustomControlLib.CustomCheckBoxEx m_CheckUseDeviceName;
 private DllSetupViewMan.CustomNumericButton m_TexSizeNumericBtn;
 private DllSetupViewMan.CustomNumericButton m_IconSizeNumericBtn;
 private System.Windows.Forms.Label m_lbIconSize;

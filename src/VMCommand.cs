@@ -278,8 +278,7 @@ namespace VirtualMatrixControl
         {
             RequestObj obj = new RequestObj(REQ_TYPE.VMG_SET_WALL, SUB_REQ_TYPE.VIDEOWALL_JUST_WALLLAYOUT_SHOW);
             
-            VideoWall info = wallDeviceInfo;
-            obj.m_lstData.Add(info);
+            obj.m_lstData.Add(wallDeviceInfo);
 
             return obj;
         }
