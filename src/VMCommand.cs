@@ -75,11 +75,11 @@ namespace VirtualMatrixControl
 		/// This overload takes the session as a uint and stores it in m_nSessID; the other builders
 		/// take a Guid they do not use.
 		/// </summary>
-		public RequestObj WallLayoutEventClear(uint VMGUID, uint nSeqId, Guid nWallUID, WALLMODE wallMode, Guid nWallItem)
+		public RequestObj WallLayoutEventClear(uint nSessID, uint nSeqId, Guid nWallUID, WALLMODE wallMode, Guid nWallItem)
 		{
 			RequestObj obj = new RequestObj(REQ_TYPE.VMG_WALLLAYOUT_CLEAR, SUB_REQ_TYPE.VIDEOWALL_NONE);
 			obj.m_nSeqID = nSeqId;
-            obj.m_nSessID = VMGUID;
+            obj.m_nSessID = nSessID;
 			SVM.WallInfo wallInfo = new SVM.WallInfo();
 			wallInfo.m_WallUuid = nWallUID;
 			wallInfo.m_nWallMode = wallMode;

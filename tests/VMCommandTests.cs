@@ -26,9 +26,9 @@ namespace VirtualMatrixControl.Tests
         }
 
         /// <summary>
-        /// The builders the control never calls, and what no job sends: the user-click flag of a
+        /// The builders the control never calls, and what it never sends: the user-click flag of a
         /// monitor import, the original layout for no item, and the temporary layout sent without
-        /// its id. The requests the control sends are checked by the job tests.
+        /// its id. The requests the control sends are checked by the other tests.
         /// </summary>
         [Fact]
         public void BuildersNoJobSends()
