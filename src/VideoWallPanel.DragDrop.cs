@@ -345,8 +345,7 @@ namespace VirtualMatrixControl
                         {
                             mlTile.nCellIndex = (uint)(MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount * row + (column + 1));
 
-                            RemoveExistTile(
-MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
+                            RemoveExistTile(MonitorPanel.m_fpSpreadWall.ActiveSheet.RowCount, MonitorPanel.m_fpSpreadWall.ActiveSheet.ColumnCount, mlTile.nCamUID);
                         }
                         SetMLTileText(row, column, mlTile);
 
